@@ -8,7 +8,7 @@ using Dalreria.Config;
 using Dalreria.Entity;
 namespace Dalreria.Data.Access
 {
-    public class DataProvider : IDataProvider 
+    public partial class DataProvider : IDataProvider 
     {
         /// <summary>
         /// 统计单位成交排行榜TOP10
