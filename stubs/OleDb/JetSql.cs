@@ -71,6 +71,8 @@ namespace System.Data.OleDb
             s = Regex.Replace(s, @"(?<![\w\.\[])len\s*\(", "length(", CI);
             foreach (string f in Functions)
                 s = Regex.Replace(s, @"(?<![\w\.\[])" + f + @"\s*\(", "jet_" + f + "(", CI);
+            // a RIGHT JOIN in a union branch gives wrong rows in this SQLite: swap it for the same LEFT JOIN
+            s = Regex.Replace(s, @"\bfrom\s+(\[?\w+\]?)\s+(?:as\s+)?(\w+)\s+right\s+join\s+(\[?\w+\]?)\s+(?:as\s+)?(\w+)\s+on\b", "from $3 $4 left join $1 $2 on", CI);
             s = Regex.Replace(s, @"\bunion\s+all\s*\(\s*select\b", "union all select * from (select", CI);
             s = UpdateJoin(s);
             s = Top(s);
