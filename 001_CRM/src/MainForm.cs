@@ -32,6 +32,7 @@ namespace CRM
         [DllImport("user32.dll ", CharSet = System.Runtime.InteropServices.CharSet.Auto, ExactSpelling = true)]
         public static extern bool RedrawWindow(IntPtr hwnd, COMRECT rcUpdate, IntPtr hrgnUpdate, int flags);
         public static MainForm mf = null;
+        public static int SanHu_Clientid { get { return DatabaseProvider.GetInstance().GetClientId("000000000"); } }
         public MainForm()
         {
             InitializeComponent();

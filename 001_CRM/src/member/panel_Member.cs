@@ -1,4 +1,5 @@
 using System;
+using Excel = Microsoft.Office.Interop.Excel;
 using System.Windows.Forms;
 using CRM.UI;
 using Dalreria.Data;
@@ -9,7 +10,7 @@ using System.Drawing;
 using CRM.Query;
 using System.IO;
 using CRM.V3_UI.Sort;
-using System.Reflection;
+using MemberInfo = Dalreria.Entity.MemberInfo;
 using Dalreria.Utility;
 
 namespace CRM.member

@@ -6,6 +6,7 @@ namespace CRM.systemmanage
     using Dalreria.Entity;
     using Dalreria.Utility;
     using System;
+    using Excel = Microsoft.Office.Interop.Excel;
     using System.Collections;
     using System.ComponentModel;
     using System.Data;

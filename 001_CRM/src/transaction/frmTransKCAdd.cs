@@ -311,7 +311,7 @@ namespace CRM.transaction
                 ti.ClientID = clientid;
                 //以下是新交易操作代码片段
                 Decimal oldmoney = DatabaseProvider.GetInstance().GetMemberFullMoney(ti.ClientID);
-                if (clientid != frmMain.SanHu_Clientid)
+                if (clientid != MainForm.SanHu_Clientid)
                 {
                     DatabaseProvider.GetInstance().CreateTrans(ti, carlicence, mobile);
                     //同样，检查ClientId，看看是否是散户编码，如果不是散户编码，并且消费的钱小于散户的钱，并且是现金消费,...

@@ -548,7 +548,7 @@ namespace CRM.transaction
                 model.Remark = this.txtremark.Text.ToString();
                 model.ClientID = this.clientid;
                 decimal fullMoney = DatabaseProvider.GetInstance().GetMemberFullMoney(model.ClientID);
-                if (this.clientid == frmMain.SanHu_Clientid)
+                if (this.clientid == MainForm.SanHu_Clientid)
                 {
                     DatabaseProvider.GetInstance().CreateTrans(model, "", "");
                     MessageBox.Show("添加成功！");
@@ -754,7 +754,7 @@ namespace CRM.transaction
 
         private void frmTransactionAdd_Load(object sender, EventArgs e)
         {
-            DatabaseProvider instance = DatabaseProvider.GetInstance();
+            IDataProvider instance = DatabaseProvider.GetInstance();
             if (this.clientid <= 0)
             {
                 base.Close();

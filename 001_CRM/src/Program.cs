@@ -1,0 +1,53 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Dalreria.Entity;
+using CRM.UI;
+
+namespace CRM
+{
+    static class Program
+    {
+        /// <summary>
+        /// 当前操作员
+        /// </summary>
+        public static AdminInfo adminInfo = null;
+
+        /// <summary>
+        /// 程序的注册表项
+        /// </summary>
+        public static RegistryKey regist = null;
+
+        /// <summary>
+        /// 单实例运行
+        /// </summary>
+        public static Mutex mutex = null;
+
+        /// <summary>
+        /// 应用程序的主入口点。
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            bool createdNew;
+            mutex = new Mutex(true, "CRM_管车婆汽车美容管理软件", out createdNew);
+            if (!createdNew)
+            {
+                MessageBox2.ShowDialog(MessageBox2.ShowType.Info, "管车婆已经在运行！");
+                return;
+            }
+            regist = Registry.CurrentUser.CreateSubKey(@"Software\Dalreria\CRM");
+            if (regist.GetValue("ShowNewVersionMsg") == null)
+                regist.SetValue("ShowNewVersionMsg", "true");
+            frmLogin login = new frmLogin(false);
+            if (login.ShowDialog() == DialogResult.OK)
+            {
+                Application.Run(new MainForm());
+            }
+            mutex.Close();
+        }
+    }
+}
