@@ -602,4 +602,9 @@ INSERT INTO [crm_department] ([id],[name]) VALUES (1,'维修部');
 INSERT INTO [crm_staff] ([name],[departmentid]) VALUES ('张师傅',1),('李师傅',1);
 INSERT INTO [crm_carbrand] ([brandname]) VALUES ('大众'),('丰田'),('本田');
 INSERT INTO [crm_insurer] ([insurername],[insureraddress],[insurertel],[issys]) VALUES ('平安保险','','95511',1),('中国人保','','95518',1);
+-- 服务项目与套餐
+INSERT INTO [crm_product] ([productid],[sortid],[productname],[shortname],[unit],[saleprice],[inprice],[isitem],[state],[model],[specification],[barcode],[brokeragetype]) VALUES
+('XM001',10,'普通洗车','XC','次',30,0,1,'','','','','无提成'),('XM002',10,'打蜡','DL','次',100,0,1,'','','','','无提成');
+INSERT INTO [crm_dinner] ([id],[dinnername],[dinnerprice],[effecttimetype],[effecttime],[dinnermark],[dinnerremark]) VALUES (1,'洗车10次卡',200,'年',1,0,'一年内洗车10次');
+INSERT INTO [crm_dinneritem] ([dinnerid],[productid],[discount],[times],[dinnertype],[timelimitarea],[timelimit],[timelimittype]) VALUES (1,'XM001',1,10,'计次',0,0,'');
 INSERT INTO [crm_favour] ([favourname],[ireal],[favour],[remark],[sort],[type]) VALUES ('充1000送100',1000,100,'',1,'充值优惠');

@@ -79,11 +79,12 @@ namespace System.Data.OleDb
             string path = DataSource;
             if (!IO.File.Exists(path))
                 throw new InvalidOperationException("Could not find file '" + path + "'.");
-            inner = new SqliteConnection("Data Source=" + path + ";Version=3;");
+            // Mono.Data.Sqlite sets the journal mode on each open: WAL lets a reader stay open while another connection writes
+            inner = new SqliteConnection("Data Source=" + path + ";Version=3;Journal Mode=WAL;Default Timeout=30;");
             inner.Open();
             using (SqliteCommand cmd = inner.CreateCommand())
             {
-                cmd.CommandText = "PRAGMA busy_timeout=30000; PRAGMA journal_mode=WAL;";
+                cmd.CommandText = "PRAGMA busy_timeout=30000;";
                 cmd.ExecuteNonQuery();
             }
         }

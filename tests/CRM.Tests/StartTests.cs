@@ -1,0 +1,55 @@
+using System.Windows.Forms;
+using CRM.UI;
+using Dalreria.Entity;
+using Xunit;
+
+namespace CRM.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void LoginAcceptsTheAdministratorAndRefusesAWrongPassword()
+        {
+            using (TestDb db = new TestDb())
+            {
+                Program.adminInfo = null;
+                frmLogin login = new frmLogin(false);
+                login.Show();
+                Ui.Get<TextBox>(login, "txtName").Text = "admin";
+                Ui.Get<TextBox>(login, "txtPass").Text = "wrong";
+                Ui.Call(login, "btnLogin_Click");
+                Assert.Equal("用户名或密码错误！", Ui.Get<Label>(login, "txtTipInfo").Text);
+                Assert.Null(Program.adminInfo);
+                Assert.True(login.Visible);
+                Ui.Get<TextBox>(login, "txtPass").Text = "admin";
+                Ui.Call(login, "btnLogin_Click");
+                Assert.Equal(DialogResult.OK, login.DialogResult);
+                Assert.Equal("admin", Program.adminInfo.Name);
+            }
+        }
+
+        [Fact]
+        public void LockKeepsTheOperatorAndAnEmptyPasswordIsRefused()
+        {
+            using (TestDb db = new TestDb())
+            {
+                Program.adminInfo = db.Dp.GetAdminInfo("admin", "admin");
+                frmLogin login = new frmLogin(false);
+                login.Show();
+                Assert.True(Ui.Get<TextBox>(login, "txtName").ReadOnly);
+                Ui.Call(login, "btnLogin_Click");
+                Assert.Equal("请输入密码！", Ui.Get<Label>(login, "txtTipInfo").Text);
+                login.Close();
+            }
+        }
+
+        [Fact]
+        public void MessageBoxQuestionAnswersYesOrNo()
+        {
+            DialogResult result = DialogResult.None;
+            Ui.Run(delegate { result = MessageBox2.ShowDialog(MessageBox2.ShowType.Ques, "确定要退出本系统吗?"); }, f => DialogResult.No);
+            Assert.Equal(DialogResult.No, result);
+            Assert.Contains("确定要退出本系统吗?", Ui.Messages[0]);
+        }
+    }
+}
