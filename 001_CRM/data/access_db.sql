@@ -143,7 +143,7 @@ CREATE TABLE [crm_client] (
   [money] MONEY DEFAULT 0,
   [yesmoney] MONEY DEFAULT 0,
   [nomoney] MONEY DEFAULT 0,
-  [recentdate] DATETIME,
+  [recentdate] DATETIME DEFAULT (strftime('%Y-%m-%d %H:%M:%S','now','localtime')),
   [safe] DATETIME,
   [yearcensor] DATETIME,
   [maintaindate] DATETIME,

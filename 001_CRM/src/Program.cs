@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -30,6 +31,8 @@ namespace CRM
         [STAThread]
         static void Main()
         {
+            //管车婆为中文程序, 日期等按中文区域设置书写和读取
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("zh-CN");
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             bool createdNew;

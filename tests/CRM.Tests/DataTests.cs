@@ -96,7 +96,7 @@ namespace CRM.Tests
 
         internal static void AddProduct(IDataProvider dp, string productid)
         {
-            dp.CreateProductInfo(new ProductInfo { ProductId = productid, Sortid = 8, ProductName = "机油" + productid, Unit = "瓶", SalePrice = 100, InPrice = 60, IsItem = true, State = "", Model = "", AddTime = DateTime.Now });
+            dp.CreateProductInfo(new ProductInfo { ProductId = productid, Sortid = 8, ProductName = "机油" + productid, Unit = "瓶", SalePrice = 100, InPrice = 60, IsItem = false, State = "", Model = "", AddTime = DateTime.Now });
         }
 
         [Fact]
@@ -116,7 +116,7 @@ namespace CRM.Tests
                 dp.CreateProductCheckInfo(new ProductInOutInfo { InOutId = "PD1", Type = "盘点", InOutType = "盘点", WorkerId = "1" },
                     new[] { new ProductCheckInfo { ProInOutId = "PD1", ProductId = "P001", PreAmount = -2, AfterAmount = 7, InPrice = 60 } }, new int[,] { { 7, 0, 0, 0 } });
                 Assert.Equal(7, dp.GetProductInfo("P001").Store);
-                using (IDataReader dr = dp.GetProductDr(0, 0, 1, false, "P00"))
+                using (IDataReader dr = dp.GetProductDr(0, 0, 2, false, "P00"))
                     Assert.True(dr.Read());
                 using (IDataReader dr = dp.GetProductInOutItemDr(DateTime.Today, DateTime.Today.AddDays(1), ""))
                     Assert.True(dr.Read());

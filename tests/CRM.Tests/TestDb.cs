@@ -32,6 +32,8 @@ namespace CRM.Tests
                 p.WaitForExit();
             }
             AppDomain.CurrentDomain.SetData("DataDirectory", Folder);
+            // as Program.Main does
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("zh-CN");
         }
 
         public IDataProvider Dp

@@ -12,6 +12,8 @@ namespace CRM.Tests
     {
         private const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
+        private static int depth = 0;
+
         /// <summary>Texts of the dialogs answered during the last Run.</summary>
         public static readonly List<string> Messages = new List<string>();
 
@@ -20,7 +22,8 @@ namespace CRM.Tests
         /// </summary>
         public static void Run(Action action, Func<Form, DialogResult> answer = null)
         {
-            Messages.Clear();
+            if (depth++ == 0)
+                Messages.Clear();
             Exception failure = null;
             HashSet<Form> before = new HashSet<Form>();
             foreach (Form f in Application.OpenForms)
@@ -52,7 +55,14 @@ namespace CRM.Tests
                     }
                 };
                 timer.Start();
-                action();
+                try
+                {
+                    action();
+                }
+                finally
+                {
+                    depth--;
+                }
             }
             if (failure != null)
                 throw new Exception("answering a dialog failed", failure);
@@ -68,6 +78,10 @@ namespace CRM.Tests
         public static string Texts(Control c)
         {
             string s = c.Text + "|";
+            if (c is Form && c.GetType().Namespace == "System.Windows.Forms")
+                foreach (FieldInfo f in c.GetType().GetFields(All))
+                    if (f.FieldType == typeof(string))
+                        s += f.GetValue(c) + "|";
             foreach (Control child in c.Controls)
                 s += Texts(child);
             return s;
@@ -90,12 +104,43 @@ namespace CRM.Tests
         }
 
         /// <summary>Calls an event handler of the screen, as a click would.</summary>
-        public static void Call(object target, string handler)
+        public static void Call(object target, string handler, EventArgs args = null)
         {
             Type t = target.GetType();
             while (t.GetMethod(handler, All) == null)
                 t = t.BaseType;
-            t.GetMethod(handler, All).Invoke(target, new object[] { target, EventArgs.Empty });
+            try
+            {
+                t.GetMethod(handler, All).Invoke(target, new object[] { target, args ?? EventArgs.Empty });
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+        }
+
+        /// <summary>Calls a handler shared by several controls, with the named control as sender.</summary>
+        public static void Click(object target, string handler, string control)
+        {
+            Type t = target.GetType();
+            while (t.GetMethod(handler, All) == null)
+                t = t.BaseType;
+            try
+            {
+                t.GetMethod(handler, All).Invoke(target, new object[] { Get<Control>(target, control), EventArgs.Empty });
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+        }
+
+        /// <summary>Types text into a card-swipe dialog, as the card reader does.</summary>
+        public static void Swipe(Form reader, string track)
+        {
+            foreach (char c in track)
+                if (!reader.IsDisposed)
+                    Call(reader, "frmCreditcard_KeyPress", new KeyPressEventArgs(c));
         }
 
         /// <summary>Shows a user control in a form, as the main window hosts it.</summary>

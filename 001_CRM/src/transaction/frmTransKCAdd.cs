@@ -109,7 +109,7 @@ namespace CRM.transaction
             mobile = ci.Mobile;
             this.Text = "添加库存消费 (会员卡号：" + vipcode + ")";
             cmbproduct.Focus();
-            dttransdate.Text = Utils.GetDate();
+            dttransdate.Value = DateTime.Today;
         }
         public void Bind_data(ComboBox cmb, string name)
         {
@@ -349,7 +349,7 @@ namespace CRM.transaction
                 koi.OutPrice = Utils.StrToDecimal((Utils.StrToDecimal(txtmoney.Text, 0) / Convert.ToDecimal(txtamount.Text)).ToString("0.00"), 0);
                 //利润（OutPrice-ProductOutPrice）
                 //计算利润
-                KCProductInfo pii = DatabaseProvider.GetInstance().KC_GetProductInfo(int.Parse(cmbproduct.SelectedValue.ToString()));
+                KCProductInfo pii = DatabaseProvider.GetInstance().KC_GetProductInfo(ti.Item);
                 koi.Profit = (koi.OutPrice - pii.AvgPrice) * Int32.Parse(txtamount.Text);
                 koi.Remark = txtremark.Text.ToString();
                 koi.CreateDate = dttransdate.Value;

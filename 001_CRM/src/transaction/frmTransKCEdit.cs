@@ -69,7 +69,7 @@ namespace CRM.transaction
             
             cmb_staff.SelectedValue = transInfo.StaffID;
             this.Text = "修改库存消费 (会员卡号：" + vipcode + ")";
-            dttransdate.Text = Utils.GetDate(transInfo.TransactionDate.ToString(), "");
+            dttransdate.Value = transInfo.TransactionDate.Date;
             dt = transInfo.TransactionDate;
 
             cmbproduct.SelectedValue = transInfo.Item;

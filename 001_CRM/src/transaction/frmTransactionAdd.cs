@@ -779,7 +779,7 @@ namespace CRM.transaction
                 this.carlicence = clientInfo.CarLicence;
                 this.mobile = clientInfo.Mobile;
                 this.cmbitem.Focus();
-                this.dttransdate.Text = Utils.GetDate();
+                this.dttransdate.Value = DateTime.Today;
                 this.txtRealMoney.Text = "￥0.00";
                 this.txtmoney.Text = "￥0.00";
                 this.txtnomoney.Text = "￥0.00";
