@@ -88,15 +88,15 @@ namespace CRM.product
             else if (treeView1.SelectSortNode.Tag.ToString() == ((int)ProductBigSort.全部).ToString())
                 brotherid = 0;
             else if (treeView1.SelectSortNode.Tag.ToString() == ((int)ProductBigSort.商品).ToString())
-                brotherid = 1;
-            else if (treeView1.SelectSortNode.Tag.ToString() == ((int)ProductBigSort.项目).ToString())
                 brotherid = 2;
+            else if (treeView1.SelectSortNode.Tag.ToString() == ((int)ProductBigSort.项目).ToString())
+                brotherid = 1;
             else
             {
                 if (treeView1.SelectSortNode.Parent.Tag.ToString() == ((int)ProductBigSort.商品).ToString())
-                    brotherid = 1;
-                else
                     brotherid = 2;
+                else
+                    brotherid = 1;
                 sortid = Utils.StrToInt(treeView1.SelectSortNode.Tag, 0);
             }
 
