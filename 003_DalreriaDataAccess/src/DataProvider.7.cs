@@ -46,7 +46,7 @@ namespace Dalreria.Data.Access
             DbHelper.MakeInParam("@startdate", (DbType)OleDbType.Date, 8,  Convert.ToDateTime(startdate))
             };
             //结果集
-            string sql = "select top 10 clientsource, count(clientsource) as countsource,sum(t.money) as moneys  from (  select clientid,t.money,clientsource from crm_transaction t left join crm_client c on  t.clientid=c.id where t.isdel=0 and t.clientid in (select id from crm_client) and transactiondate<@enddate and transactiondate>=@startdate ) group by clientsource order by count(clientsource) desc";
+            string sql = "select top 10 clientsource, count(clientsource) as countsource,sum(money) as moneys  from (  select clientid,t.money,clientsource from crm_transaction t left join crm_client c on  t.clientid=c.id where t.isdel=0 and t.clientid in (select id from crm_client) and transactiondate<@enddate and transactiondate>=@startdate ) group by clientsource order by count(clientsource) desc";
             return DbHelper.ExecuteReader(CommandType.Text, sql, cmdParms);
         }
 

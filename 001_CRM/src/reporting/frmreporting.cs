@@ -100,8 +100,8 @@ namespace CRM.reporting
             }
             else if (tabControl1.SelectedIndex == 4)
             {
-                dtpstatr.Text = DateTime.Now.ToShortDateString();
-                dtpend.Text = DateTime.Now.ToShortDateString();
+                dtpstatr.Value = DateTime.Today;
+                dtpend.Value = DateTime.Today;
 
                 startdate = DateTime.Parse(dtpstatr.Text).ToShortDateString();
                 enddate = DateTime.Parse(dtpend.Text).AddDays(1).ToShortDateString();
