@@ -32,6 +32,10 @@ namespace CRM.Tests
                 p.WaitForExit();
             }
             AppDomain.CurrentDomain.SetData("DataDirectory", Folder);
+            // as in CRM.exe's domain, the base directory ends with a separator (the test host's does not)
+            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(AppDomain.CurrentDomain);
+            if (!setup.ApplicationBase.EndsWith("/"))
+                setup.ApplicationBase += "/";
             // as Program.Main does
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("zh-CN");
         }
