@@ -80,7 +80,6 @@ namespace System.Data.OleDb
             List<string> names;
             SqliteCommand cmd = connection.Inner.CreateCommand();
             cmd.CommandText = JetSql.Translate(CommandText, out names);
-            if (Environment.GetEnvironmentVariable("JET_TRACE") != null) System.IO.File.AppendAllText(Environment.GetEnvironmentVariable("JET_TRACE"), CommandText + "\n=> " + cmd.CommandText + "\n");
             if (names.Count > parameters.Count)
                 throw new InvalidOperationException("No value given for one or more required parameters.");
             for (int i = 0; i < names.Count; i++)

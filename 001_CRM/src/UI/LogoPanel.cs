@@ -90,6 +90,8 @@ namespace CRM.UI
             this.Controls.Add(this.lblKeys);
             this.Controls.Add(this.lblWelcome);
             this.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+            this.AutoScaleDimensions = new SizeF(6F, 12F);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.Name = "LogoPanel";
             this.Size = new Size(833, 629);
             this.gbNewStudy.ResumeLayout(false);

@@ -211,6 +211,8 @@ namespace CRM.awake
             this.Controls.AddRange(new Control[] { NewLabel("类型：", 14), this.cmbType, NewLabel("结果：", 176), this.cmbResult, NewLabel("卡号/车牌：", 316), this.txtKey,
                 this.btnSearch, this.btnToday, this.lv_awake, this.btnContacted, this.btnEdit, this.btnDel, this.lblCount });
             this.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+            this.AutoScaleDimensions = new SizeF(6F, 12F);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.Name = "panel_AwakeView";
             this.Size = new Size(833, 629);
             this.Load += new EventHandler(this.panel_AwakeView_Load);

@@ -315,7 +315,7 @@ namespace CRM.bill
             bill.CarDescr = "";
             bill.CarInTime = bill.CarOutTime = bill.AddTime = bill.PayTime = DateTime.Now;
             bill.BillState = "已结算";
-            bill.CarInWorker = Program.adminInfo.Name;
+            bill.CarInWorker = cmbWorker.SelectedIndex > 0 ? cmbWorker.SelectedValue.ToString() : "0";
             bill.Fuel = "";
             CarsInfo car = cmbCarNum.Text.Length > 0 ? DatabaseProvider.GetInstance().GetCarsInfo(cmbCarNum.Text) : null;
             bill.CarBrand = car == null ? "" : car.CarBrand;
@@ -334,7 +334,7 @@ namespace CRM.bill
                 BillItemInfo billItem = new BillItemInfo();
                 billItem.BillId = billid;
                 billItem.ProductId = product.ProductId;
-                billItem.ConsumeType = Convert.ToString(item.SubItems[7].Tag) != "0" ? "套餐" : item.SubItems[8].Text;
+                billItem.ConsumeType = Convert.ToString(item.SubItems[7].Tag) != "0" ? Convert.ToString(item.SubItems[2].Tag) : "折扣";
                 billItem.InPrice = product.InPrice;
                 billItem.SalePrice = Utils.StrToDecimal(item.SubItems[1].Text, 0);
                 billItem.Discount = Utils.StrToDecimal(item.SubItems[2].Text, 1);
@@ -487,7 +487,7 @@ namespace CRM.bill
             listView.GridLines = true;
             listView.HideSelection = false;
             listView.Location = new Point(12, y);
-            listView.Size = new Size(808, height);
+            listView.Size = new Size(708, height);
             listView.View = View.Details;
             return listView;
         }
@@ -495,58 +495,60 @@ namespace CRM.bill
         private void InitializeComponent()
         {
             this.txtCardId = new TextBox();
-            this.btnOpen = NewButton("开单", 230, 12, 60, new EventHandler(this.btnOpen_Click));
-            this.btnSanHu = NewButton("散户消费", 740, 12, 80, new EventHandler(this.btnSanHu_Click));
-            this.lblMember = NewLabel("", 300, 13);
-            this.cmbCarNum = NewComboBox(80, 44, 110);
-            this.cmbProduct = NewComboBox(250, 44, 200);
+            this.btnOpen = NewButton("开单", 206, 12, 50, new EventHandler(this.btnOpen_Click));
+            this.btnSanHu = NewButton("散户消费", 640, 12, 70, new EventHandler(this.btnSanHu_Click));
+            this.lblMember = NewLabel("", 12, 318);
+            this.cmbCarNum = NewComboBox(70, 44, 90);
+            this.cmbProduct = NewComboBox(200, 44, 170);
             this.txtAmount = new TextBox();
-            this.cmbWorker = NewComboBox(560, 44, 90);
-            this.btnAddItem = NewButton("添加", 660, 43, 50, new EventHandler(this.btnAddItem_Click));
-            this.btnDinner = NewButton("套餐消费", 716, 43, 70, new EventHandler(this.btnDinner_Click));
-            this.btnDelItem = NewButton("删除", 790, 43, 40, new EventHandler(this.btnDelItem_Click));
+            this.cmbWorker = NewComboBox(480, 44, 70);
+            this.btnAddItem = NewButton("添加", 556, 43, 46, new EventHandler(this.btnAddItem_Click));
+            this.btnDinner = NewButton("套餐消费", 606, 43, 64, new EventHandler(this.btnDinner_Click));
+            this.btnDelItem = NewButton("删除", 674, 43, 46, new EventHandler(this.btnDelItem_Click));
             this.lvItem = NewListView(74, 200, "名称", 180, "单价", 70, "折扣", 60, "数量", 50, "提成方式", 80, "提成", 60, "积分", 50, "套餐", 40, "类型", 60);
             this.lblNeedPay = NewLabel("应付：0.00", 12, 284);
-            this.cmbPayType = NewComboBox(180, 284, 90);
+            this.cmbPayType = NewComboBox(170, 284, 80);
             this.txtRealPay = new TextBox();
             this.txtRemark = new TextBox();
-            this.cmbBillType = NewComboBox(600, 284, 60);
+            this.cmbBillType = NewComboBox(526, 284, 56);
             this.chbPrint = new CheckBox();
-            this.btnSave = NewButton("结算", 740, 283, 80, new EventHandler(this.btnSave_Click));
+            this.btnSave = NewButton("结算", 650, 283, 70, new EventHandler(this.btnSave_Click));
             this.dtpDate = new DateTimePicker();
             this.lvBill = NewListView(350, 230, "账单号", 130, "会员卡号", 100, "车牌", 90, "应付", 80, "实付", 80, "欠款", 70, "付款方式", 80, "时间", 60);
-            this.btnPrint = NewButton("打印账单", 650, 590, 80, new EventHandler(this.btnPrint_Click));
-            this.btnDelBill = NewButton("删除账单", 740, 590, 80, new EventHandler(this.btnDelBill_Click));
+            this.btnPrint = NewButton("打印账单", 560, 590, 76, new EventHandler(this.btnPrint_Click));
+            this.btnDelBill = NewButton("删除账单", 644, 590, 76, new EventHandler(this.btnDelBill_Click));
             this.SuspendLayout();
             this.txtCardId.Location = new Point(80, 13);
-            this.txtCardId.Size = new Size(140, 21);
+            this.txtCardId.Size = new Size(120, 21);
             this.lblMember.ForeColor = Color.Navy;
-            this.txtAmount.Location = new Point(490, 44);
-            this.txtAmount.Size = new Size(40, 21);
+            this.txtAmount.Location = new Point(410, 44);
+            this.txtAmount.Size = new Size(30, 21);
             this.txtAmount.Text = "1";
             this.cmbPayType.Items.AddRange(new object[] { "现金", "充值卡", "积分抵现金" });
-            this.txtRealPay.Location = new Point(320, 284);
-            this.txtRealPay.Size = new Size(80, 21);
-            this.txtRemark.Location = new Point(450, 284);
-            this.txtRemark.Size = new Size(140, 21);
+            this.txtRealPay.Location = new Point(290, 284);
+            this.txtRealPay.Size = new Size(70, 21);
+            this.txtRemark.Location = new Point(400, 284);
+            this.txtRemark.Size = new Size(120, 21);
             this.cmbBillType.Items.AddRange(new object[] { "小票", "单据" });
             this.chbPrint.AutoSize = true;
-            this.chbPrint.Location = new Point(668, 287);
+            this.chbPrint.Location = new Point(588, 287);
             this.chbPrint.Text = "打印";
             this.dtpDate.Format = DateTimePickerFormat.Short;
-            this.dtpDate.Location = new Point(80, 320);
+            this.dtpDate.Location = new Point(600, 318);
             this.dtpDate.Size = new Size(110, 21);
             this.dtpDate.ValueChanged += delegate { Bind_Bill(); };
             this.lvBill.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.btnPrint.Anchor = this.btnDelBill.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.BackColor = Color.White;
             this.Controls.AddRange(new Control[] { NewLabel("会员卡号：", 12, 13), this.txtCardId, this.btnOpen, this.lblMember, this.btnSanHu,
-                NewLabel("车牌号码：", 12, 44), this.cmbCarNum, NewLabel("商品：", 206, 44), this.cmbProduct, NewLabel("数量：", 456, 44), this.txtAmount,
-                NewLabel("施工：", 530, 44), this.cmbWorker, this.btnAddItem, this.btnDinner, this.btnDelItem, this.lvItem,
-                this.lblNeedPay, NewLabel("付款方式：", 116, 284), this.cmbPayType, NewLabel("实付：", 282, 284), this.txtRealPay,
-                NewLabel("备注：", 412, 284), this.txtRemark, this.cmbBillType, this.chbPrint, this.btnSave,
-                NewLabel("账单日期：", 12, 320), this.dtpDate, this.lvBill, this.btnPrint, this.btnDelBill });
+                NewLabel("车牌：", 12, 44), this.cmbCarNum, NewLabel("商品：", 166, 44), this.cmbProduct, NewLabel("数量：", 376, 44), this.txtAmount,
+                NewLabel("员工：", 446, 44), this.cmbWorker, this.btnAddItem, this.btnDinner, this.btnDelItem, this.lvItem,
+                this.lblNeedPay, NewLabel("付款方式：", 110, 284), this.cmbPayType, NewLabel("实付：", 256, 284), this.txtRealPay,
+                NewLabel("备注：", 366, 284), this.txtRemark, this.cmbBillType, this.chbPrint, this.btnSave,
+                NewLabel("账单日期：", 536, 318), this.dtpDate, this.lvBill, this.btnPrint, this.btnDelBill });
             this.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+            this.AutoScaleDimensions = new SizeF(6F, 12F);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.Name = "panel_BillHome";
             this.Size = new Size(833, 629);
             this.Load += new EventHandler(this.panel_BillHome_Load);

@@ -69,6 +69,8 @@ namespace CRM.itemmanage
             this.lblTip.Location = new Point(6, 114);
             this.lblTip.Size = new Size(150, 40);
             this.Controls.AddRange(new Control[] { this.label1, this.txtName, this.label2, this.txtPass, this.btnLogin, this.lblTip });
+            this.AutoScaleDimensions = new SizeF(6F, 12F);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.Name = "panel_MivovexNet";
             this.Size = new Size(162, 209);
             this.ResumeLayout(false);

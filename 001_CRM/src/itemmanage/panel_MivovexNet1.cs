@@ -54,6 +54,8 @@ namespace CRM.itemmanage
             this.lkSwitch.Text = "切换帐号";
             this.lkSwitch.LinkClicked += new LinkLabelLinkClickedEventHandler(this.lkSwitch_LinkClicked);
             this.Controls.AddRange(new Control[] { this.lblWelcome, this.lkWeb, this.lkSwitch });
+            this.AutoScaleDimensions = new SizeF(6F, 12F);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.Name = "panel_MivovexNet1";
             this.Size = new Size(162, 209);
             this.ResumeLayout(false);

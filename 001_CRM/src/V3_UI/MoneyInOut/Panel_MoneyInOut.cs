@@ -238,6 +238,8 @@ namespace CRM.V3_UI.MoneyInOut
             this.Controls.AddRange(new Control[] { NewLabel("日期：", 14, 14), this.dtpStart, NewLabel("-", 176, 14), this.dtpEnd,
                 NewLabel("分类：", 316, 14), this.cmbSearchSort, this.btnSearch, this.lv_money, this.lblTotal, this.btnDel, this.gbAdd });
             this.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+            this.AutoScaleDimensions = new SizeF(6F, 12F);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.Name = "Panel_MoneyInOut";
             this.Size = new Size(833, 629);
             this.Load += new EventHandler(this.Panel_MoneyInOut_Load);
