@@ -148,9 +148,14 @@ namespace Microsoft.Office.Interop.Excel
                 {
                     w.WriteStartElement("Row", ss);
                     w.WriteAttributeString("Index", ss, row.Key.ToString(CultureInfo.InvariantCulture));
+                    int covered = 0;
                     foreach (KeyValuePair<int, object> cell in row.Value)
                     {
                         long key = Key(row.Key, cell.Key);
+                        // a cell under a merge is not written, as Excel shows only the merge's first cell
+                        if (cell.Key <= covered)
+                            continue;
+                        covered = Merges.ContainsKey(key) ? cell.Key + Merges[key] : cell.Key;
                         w.WriteStartElement("Cell", ss);
                         w.WriteAttributeString("Index", ss, cell.Key.ToString(CultureInfo.InvariantCulture));
                         if (Merges.ContainsKey(key))
