@@ -43,17 +43,7 @@ namespace System.Data.OleDb
 
         private static DateTime Add(string interval, double n, DateTime d)
         {
-            switch (interval.ToLowerInvariant())
-            {
-                case "yyyy": return d.AddYears((int)n);
-                case "q": return d.AddMonths(3 * (int)n);
-                case "m": return d.AddMonths((int)n);
-                case "ww": return d.AddDays(7 * n);
-                case "h": return d.AddHours(n);
-                case "n": return d.AddMinutes(n);
-                case "s": return d.AddSeconds(n);
-                default: return d.AddDays(n);
-            }
+            return interval.ToLowerInvariant() == "yyyy" ? d.AddYears((int)n) : d.AddDays(n);
         }
 
         [SqliteFunction(Name = "jet_isnull", Arguments = 1, FuncType = FunctionType.Scalar)]
@@ -115,16 +105,7 @@ namespace System.Data.OleDb
                 object a = Date(args[1]), b = Date(args[2]);
                 if (a == null || b == null)
                     return null;
-                DateTime x = (DateTime)a, y = (DateTime)b;
-                switch (Convert.ToString(args[0]).ToLowerInvariant())
-                {
-                    case "yyyy": return y.Year - x.Year;
-                    case "m": return (y.Year - x.Year) * 12 + y.Month - x.Month;
-                    case "h": return (long)(y - x).TotalHours;
-                    case "n": return (long)(y - x).TotalMinutes;
-                    case "s": return (long)(y - x).TotalSeconds;
-                    default: return (long)(y.Date - x.Date).TotalDays;
-                }
+                return (long)(((DateTime)b).Date - ((DateTime)a).Date).TotalDays;
             }
         }
 

@@ -139,12 +139,6 @@ namespace System.Data.OleDb
             Direction = ParameterDirection.Input;
         }
 
-        public OleDbParameter(string name, object value) : this()
-        {
-            ParameterName = name;
-            Value = value;
-        }
-
         public OleDbParameter(string name, OleDbType dataType) : this()
         {
             ParameterName = name;
@@ -162,24 +156,7 @@ namespace System.Data.OleDb
             set { oleDbType = value; }
         }
 
-        public override DbType DbType
-        {
-            get
-            {
-                switch (oleDbType)
-                {
-                    case OleDbType.Integer: return DbType.Int32;
-                    case OleDbType.Boolean: return DbType.Boolean;
-                    case OleDbType.Date: return DbType.DateTime;
-                    case OleDbType.Currency: return DbType.Currency;
-                    case OleDbType.Decimal: return DbType.Decimal;
-                    case OleDbType.Double: return DbType.Double;
-                    default: return DbType.String;
-                }
-            }
-            set { }
-        }
-
+        public override DbType DbType { get; set; }
         public override ParameterDirection Direction { get; set; }
         public override bool IsNullable { get; set; }
         public override string ParameterName { get; set; }

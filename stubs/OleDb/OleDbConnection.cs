@@ -118,14 +118,9 @@ namespace System.Data.OleDb
             return ActiveTransaction;
         }
 
-        public new OleDbCommand CreateCommand()
-        {
-            return new OleDbCommand(null, this);
-        }
-
         protected override DbCommand CreateDbCommand()
         {
-            return CreateCommand();
+            return new OleDbCommand(null, this);
         }
 
         protected override void Dispose(bool disposing)
@@ -158,11 +153,6 @@ namespace System.Data.OleDb
                 cmd.CommandText = sql;
                 cmd.ExecuteNonQuery();
             }
-        }
-
-        public new OleDbConnection Connection
-        {
-            get { return connection; }
         }
 
         protected override DbConnection DbConnection
@@ -229,11 +219,6 @@ namespace System.Data.OleDb
             return new OleDbCommand();
         }
 
-        public override DbParameter CreateParameter()
-        {
-            return new OleDbParameter();
-        }
-
         public override DbDataAdapter CreateDataAdapter()
         {
             return new OleDbDataAdapter();
@@ -245,13 +230,5 @@ namespace System.Data.OleDb
     /// </summary>
     public sealed class OleDbDataAdapter : DbDataAdapter
     {
-        public OleDbDataAdapter()
-        {
-        }
-
-        public OleDbDataAdapter(OleDbCommand selectCommand)
-        {
-            SelectCommand = selectCommand;
-        }
     }
 }
