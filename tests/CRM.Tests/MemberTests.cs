@@ -28,6 +28,46 @@ namespace CRM.Tests
         }
 
         [Fact]
+        public void ListFiltersBySortKeyAndOwedMoneyAndASortInUseIsNotDeleted()
+        {
+            using (TestDb db = new TestDb())
+            {
+                DataTests.AddMember(db.Dp, "10101", "粤A10101");
+                DataTests.AddMember(db.Dp, "10102", "粤A10102");
+                MemberInfo vip = db.Dp.GetMemberInfo("10102");
+                vip.SortId = 7;
+                vip.OwedMoney = 20;
+                db.Dp.UpdateMember(vip);
+                Form host;
+                panel_Member panel = OpenPanel(db, out host);
+                ListView lv = Ui.Get<ListView>(panel, "lv_member");
+                CRM.V3_UI.Sort.SortTreeView tree = Ui.Get<CRM.V3_UI.Sort.SortTreeView>(panel, "treeView1");
+                tree.SortTree.SelectedNode = tree.SortTree.Nodes[0].Nodes[1];
+                Assert.Equal("VIP会员", tree.SelectSortNode.Text);
+                Assert.Contains(lv.Items.Cast(), i => i.Text == "10102");
+                Assert.DoesNotContain(lv.Items.Cast(), i => i.Text == "10101");
+                tree.SortTree.SelectedNode = tree.SortTree.Nodes[0];
+                Ui.Get<TextBox>(panel, "txtKey").Text = "粤A10101";
+                Ui.Call(panel, "btnSearch_Click");
+                Assert.Contains(lv.Items.Cast(), i => i.Text == "10101");
+                Assert.DoesNotContain(lv.Items.Cast(), i => i.Text == "10102");
+                Ui.Get<TextBox>(panel, "txtKey").Text = "";
+                Ui.Get<CheckBox>(panel, "cbowedmoney").Checked = true;
+                Assert.Contains(lv.Items.Cast(), i => i.Text == "10102");
+                Assert.DoesNotContain(lv.Items.Cast(), i => i.Text == "10101");
+
+                tree.SortTree.SelectedNode = tree.SortTree.Nodes[0].Nodes[1];
+                Ui.Run(delegate { Ui.Call(tree, "btnDel_Click"); });
+                Assert.Contains("该分类正在使用中，不能删除！", Ui.Messages[0]);
+                tree.SortTree.SelectedNode = tree.SortTree.Nodes[0];
+                Ui.Get<TextBox>(tree, "txtSortName").Text = "金卡会员";
+                Ui.Call(tree, "btnAdd_Click");
+                Assert.Equal("金卡会员", tree.SortTree.Nodes[0].Nodes[2].Text);
+                host.Close();
+            }
+        }
+
+        [Fact]
         public void AddMemberWithCarAndRechargeThenDuplicateCardIsRefused()
         {
             using (TestDb db = new TestDb())

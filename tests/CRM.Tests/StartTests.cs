@@ -44,6 +44,26 @@ namespace CRM.Tests
         }
 
         [Fact]
+        public void WebAccountIsStoredOnceAndCannotLogInLocally()
+        {
+            using (TestDb db = new TestDb())
+            {
+                CRM.systemmanage.frmWebAdminLogin web = new CRM.systemmanage.frmWebAdminLogin();
+                web.Show();
+                Ui.Call(web, "btnLogin_Click");
+                Assert.Equal("用户名或密码错误！", Ui.Get<Label>(web, "txtTipInfo").Text);
+                Assert.Null(db.Dp.GetWebAdminInfo());
+                Ui.Get<TextBox>(web, "txtName").Text = "shop01";
+                Ui.Get<TextBox>(web, "txtPass").Text = "p1";
+                Ui.Call(web, "btnLogin_Click");
+                Assert.Equal("shop01", db.Dp.GetWebAdminInfo().Name);
+                Assert.Equal("shop02", CRM.systemmanage.frmWebAdminLogin.Login("shop02", "p2").Name);
+                Assert.Equal("shop02", db.Dp.GetWebAdminInfo().Name);
+                Assert.Null(db.Dp.GetAdminInfo("shop02", "p2"));
+            }
+        }
+
+        [Fact]
         public void MessageBoxQuestionAnswersYesOrNo()
         {
             DialogResult result = DialogResult.None;
