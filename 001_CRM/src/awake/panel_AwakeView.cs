@@ -7,6 +7,7 @@ using CRM.UI;
 using Dalreria.Common;
 using Dalreria.Data;
 using Dalreria.Entity;
+using static CRM.UI.ControlFactory;
 
 namespace CRM.awake
 {
@@ -143,36 +144,17 @@ namespace CRM.awake
                 Bind_listview();
         }
 
-        private static Button NewButton(string text, int x, int y, EventHandler click)
-        {
-            Button button = new Button();
-            button.Location = new Point(x, y);
-            button.Size = new Size(80, 23);
-            button.Text = text;
-            button.Click += click;
-            return button;
-        }
-
-        private static Label NewLabel(string text, int x)
-        {
-            Label label = new Label();
-            label.AutoSize = true;
-            label.Location = new Point(x, 20);
-            label.Text = text;
-            return label;
-        }
-
         private void InitializeComponent()
         {
             this.cmbType = new ComboBox();
             this.cmbResult = new ComboBox();
             this.txtKey = new TextBox();
-            this.btnSearch = NewButton("查询", 560, 15, new EventHandler(this.btnSearch_Click));
-            this.btnToday = NewButton("今日提醒", 650, 15, new EventHandler(this.btnToday_Click));
+            this.btnSearch = NewButton("查询", 560, 15, 80, new EventHandler(this.btnSearch_Click));
+            this.btnToday = NewButton("今日提醒", 650, 15, 80, new EventHandler(this.btnToday_Click));
             this.lv_awake = new ListView();
-            this.btnContacted = NewButton("标记已联系", 12, 590, new EventHandler(this.btnContacted_Click));
-            this.btnEdit = NewButton("修改提醒", 102, 590, new EventHandler(this.btnEdit_Click));
-            this.btnDel = NewButton("删除提醒", 192, 590, new EventHandler(this.btnDel_Click));
+            this.btnContacted = NewButton("标记已联系", 12, 590, 80, new EventHandler(this.btnContacted_Click));
+            this.btnEdit = NewButton("修改提醒", 102, 590, 80, new EventHandler(this.btnEdit_Click));
+            this.btnDel = NewButton("删除提醒", 192, 590, 80, new EventHandler(this.btnDel_Click));
             this.lblCount = new Label();
             this.SuspendLayout();
             this.cmbType.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -208,7 +190,7 @@ namespace CRM.awake
             this.lblCount.ForeColor = Color.Red;
             this.lblCount.Location = new Point(300, 595);
             this.BackColor = Color.White;
-            this.Controls.AddRange(new Control[] { NewLabel("类型：", 14), this.cmbType, NewLabel("结果：", 176), this.cmbResult, NewLabel("卡号/车牌：", 316), this.txtKey,
+            this.Controls.AddRange(new Control[] { NewLabel("类型：", 14, 16), this.cmbType, NewLabel("结果：", 176, 16), this.cmbResult, NewLabel("卡号/车牌：", 316, 16), this.txtKey,
                 this.btnSearch, this.btnToday, this.lv_awake, this.btnContacted, this.btnEdit, this.btnDel, this.lblCount });
             this.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
             this.AutoScaleDimensions = new SizeF(6F, 12F);

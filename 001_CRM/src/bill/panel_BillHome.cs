@@ -9,6 +9,7 @@ using CRM.UI;
 using Dalreria.Common;
 using Dalreria.Data;
 using Dalreria.Entity;
+using static CRM.UI.ControlFactory;
 
 namespace CRM.bill
 {
@@ -448,34 +449,6 @@ namespace CRM.bill
                 DatabaseProvider.GetInstance().DeleteProductOutInfo(bill.ProductInOutId);
             DatabaseProvider.GetInstance().DeleteBill(billid);
             Bind_Bill();
-        }
-
-        private static Label NewLabel(string text, int x, int y)
-        {
-            Label label = new Label();
-            label.AutoSize = true;
-            label.Location = new Point(x, y + 4);
-            label.Text = text;
-            return label;
-        }
-
-        private static Button NewButton(string text, int x, int y, int width, EventHandler click)
-        {
-            Button button = new Button();
-            button.Location = new Point(x, y);
-            button.Size = new Size(width, 23);
-            button.Text = text;
-            button.Click += click;
-            return button;
-        }
-
-        private static ComboBox NewComboBox(int x, int y, int width)
-        {
-            ComboBox comboBox = new ComboBox();
-            comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            comboBox.Location = new Point(x, y);
-            comboBox.Size = new Size(width, 20);
-            return comboBox;
         }
 
         private static ListView NewListView(int y, int height, params object[] columns)

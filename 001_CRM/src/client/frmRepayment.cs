@@ -5,6 +5,7 @@ using CRM.UI;
 using Dalreria.Common;
 using Dalreria.Data;
 using Dalreria.Entity;
+using static CRM.UI.ControlFactory;
 
 namespace CRM.client
 {
@@ -78,15 +79,6 @@ namespace CRM.client
         private void btnExit_Click(object sender, EventArgs e)
         {
             this.Close();
-        }
-
-        private static Label NewLabel(string text, int x, int y)
-        {
-            Label label = new Label();
-            label.AutoSize = true;
-            label.Location = new Point(x, y + 4);
-            label.Text = text;
-            return label;
         }
 
         private void InitializeComponent()

@@ -7,6 +7,7 @@ using CRM.UI;
 using Dalreria.Common;
 using Dalreria.Data;
 using Dalreria.Entity;
+using static CRM.UI.ControlFactory;
 
 namespace CRM.fullmoney
 {
@@ -119,15 +120,6 @@ namespace CRM.fullmoney
         private void btnExit_Click(object sender, EventArgs e)
         {
             this.Close();
-        }
-
-        private static Label NewLabel(string text, int x, int y)
-        {
-            Label label = new Label();
-            label.AutoSize = true;
-            label.Location = new Point(x, y + 4);
-            label.Text = text;
-            return label;
         }
 
         private void InitializeComponent()

@@ -7,6 +7,7 @@ using CRM.UI;
 using Dalreria.Common;
 using Dalreria.Data;
 using Dalreria.Entity;
+using static CRM.UI.ControlFactory;
 
 namespace CRM.member
 {
@@ -219,15 +220,6 @@ namespace CRM.member
             listView.Size = new Size(width, height);
             listView.View = View.Details;
             return listView;
-        }
-
-        private static Label NewLabel(string text, int x, int y)
-        {
-            Label label = new Label();
-            label.AutoSize = true;
-            label.Location = new Point(x, y + 4);
-            label.Text = text;
-            return label;
         }
 
         private void InitializeComponent()

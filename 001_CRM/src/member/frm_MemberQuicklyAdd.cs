@@ -6,6 +6,7 @@ using CRM.UI;
 using Dalreria.Common;
 using Dalreria.Data;
 using Dalreria.Entity;
+using static CRM.UI.ControlFactory;
 
 namespace CRM.member
 {
@@ -110,15 +111,6 @@ namespace CRM.member
             this.Close();
         }
 
-        private static Label NewLabel(string text, int y)
-        {
-            Label label = new Label();
-            label.AutoSize = true;
-            label.Location = new Point(30, y + 4);
-            label.Text = text;
-            return label;
-        }
-
         private static TextBox NewTextBox(int y, int maxLength, int tabIndex)
         {
             TextBox textBox = new TextBox();
@@ -131,13 +123,13 @@ namespace CRM.member
 
         private void InitializeComponent()
         {
-            this.label1 = NewLabel("会员卡号：", 66);
+            this.label1 = NewLabel("会员卡号：", 30, 66);
             this.txtCardId = NewTextBox(66, 10, 0);
-            this.label2 = NewLabel("客户姓名：", 96);
+            this.label2 = NewLabel("客户姓名：", 30, 96);
             this.txtName = NewTextBox(96, 20, 1);
-            this.label3 = NewLabel("联系电话：", 126);
+            this.label3 = NewLabel("联系电话：", 30, 126);
             this.txtPhone = NewTextBox(126, 20, 2);
-            this.label4 = NewLabel("车牌号码：", 156);
+            this.label4 = NewLabel("车牌号码：", 30, 156);
             this.txtCarNum = NewTextBox(156, 20, 3);
             this.btnAdd = new Button();
             this.btnExit = new Button();

@@ -250,31 +250,21 @@ namespace CRM.member
 
         private static Label NewLabel(Control parent, string text, int x, int y)
         {
-            Label label = new Label();
-            label.AutoSize = true;
-            label.Location = new Point(x, y + 4);
-            label.Text = text;
+            Label label = ControlFactory.NewLabel(text, x, y);
             parent.Controls.Add(label);
             return label;
         }
 
         private static TextBox NewTextBox(Control parent, int x, int y, int width, int maxLength)
         {
-            TextBox textBox = new TextBox();
-            textBox.Location = new Point(x, y);
-            textBox.MaxLength = maxLength;
-            textBox.Size = new Size(width, 21);
+            TextBox textBox = ControlFactory.NewTextBox(x, y, width, maxLength);
             parent.Controls.Add(textBox);
             return textBox;
         }
 
         private static Button NewButton(Control parent, string text, int x, int y, EventHandler click)
         {
-            Button button = new Button();
-            button.Location = new Point(x, y);
-            button.Size = new Size(85, 23);
-            button.Text = text;
-            button.Click += click;
+            Button button = ControlFactory.NewButton(text, x, y, 85, click);
             parent.Controls.Add(button);
             return button;
         }

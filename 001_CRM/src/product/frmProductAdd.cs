@@ -7,6 +7,7 @@ using CRM.UI;
 using Dalreria.Common;
 using Dalreria.Data;
 using Dalreria.Entity;
+using static CRM.UI.ControlFactory;
 
 namespace CRM.product
 {
@@ -55,23 +56,7 @@ namespace CRM.product
             cmbSort.DataSource = sorts;
             cmbSort.ValueMember = "value";
             cmbSort.DisplayMember = "text";
-            ArrayList providers = new ArrayList();
-            ProviderInfo none = new ProviderInfo();
-            none.ProviderName = "无";
-            providers.Add(none);
-            using (IDataReader dr = DatabaseProvider.GetInstance().GetProviderDr(""))
-            {
-                while (dr.Read())
-                {
-                    ProviderInfo p = new ProviderInfo();
-                    p.Id = Convert.ToInt32(dr["id"]);
-                    p.ProviderName = dr["providername"].ToString();
-                    providers.Add(p);
-                }
-            }
-            cmbProvider.DataSource = providers;
-            cmbProvider.ValueMember = "id";
-            cmbProvider.DisplayMember = "providername";
+            frmProvider.BindProviders(cmbProvider);
             foreach (DataRow dr in DatabaseProvider.GetInstance().GetAllUnit().Rows)
                 cmbUnit.Items.Add(dr["sortname"].ToString());
             cmbBrokerageType.SelectedIndex = 0;
@@ -170,15 +155,6 @@ namespace CRM.product
         private void btnExit_Click(object sender, EventArgs e)
         {
             this.Close();
-        }
-
-        private static Label NewLabel(string text, int x, int y)
-        {
-            Label label = new Label();
-            label.AutoSize = true;
-            label.Location = new Point(x, y + 4);
-            label.Text = text;
-            return label;
         }
 
         private static TextBox NewTextBox(int x, int y, int maxLength, string text)

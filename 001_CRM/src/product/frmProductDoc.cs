@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using CRM.UI;
 using Dalreria.Data;
 using Dalreria.Entity;
+using static CRM.UI.ControlFactory;
 
 namespace CRM.product
 {
@@ -125,15 +126,6 @@ namespace CRM.product
             listView.Size = new Size(672, height);
             listView.View = View.Details;
             return listView;
-        }
-
-        private static Label NewLabel(string text, int x, int y)
-        {
-            Label label = new Label();
-            label.AutoSize = true;
-            label.Location = new Point(x, y + 4);
-            label.Text = text;
-            return label;
         }
 
         private void InitializeComponent()

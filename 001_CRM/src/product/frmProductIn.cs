@@ -7,6 +7,7 @@ using CRM.UI;
 using Dalreria.Common;
 using Dalreria.Data;
 using Dalreria.Entity;
+using static CRM.UI.ControlFactory;
 
 namespace CRM.product
 {
@@ -54,21 +55,7 @@ namespace CRM.product
             cmbStore.SelectedIndex = 0;
             cmbStoreArrive.Items.AddRange(StoreNames);
             cmbStoreArrive.SelectedIndex = 1;
-            ArrayList providers = new ArrayList();
-            ProviderInfo none = new ProviderInfo();
-            none.ProviderName = "无";
-            providers.Add(none);
-            using (IDataReader dr = DatabaseProvider.GetInstance().GetProviderDr(""))
-                while (dr.Read())
-                {
-                    ProviderInfo p = new ProviderInfo();
-                    p.Id = Convert.ToInt32(dr["id"]);
-                    p.ProviderName = dr["providername"].ToString();
-                    providers.Add(p);
-                }
-            cmbProvider.DataSource = providers;
-            cmbProvider.ValueMember = "id";
-            cmbProvider.DisplayMember = "providername";
+            frmProvider.BindProviders(cmbProvider);
             ArrayList workers = new ArrayList();
             using (IDataReader dr = DatabaseProvider.GetInstance().GetStaffList())
                 while (dr.Read())
@@ -202,34 +189,6 @@ namespace CRM.product
             this.Close();
         }
 
-        private static Label NewLabel(string text, int x, int y)
-        {
-            Label label = new Label();
-            label.AutoSize = true;
-            label.Location = new Point(x, y + 4);
-            label.Text = text;
-            return label;
-        }
-
-        private static ComboBox NewComboBox(int x, int y, int width)
-        {
-            ComboBox comboBox = new ComboBox();
-            comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            comboBox.Location = new Point(x, y);
-            comboBox.Size = new Size(width, 20);
-            return comboBox;
-        }
-
-        private static Button NewButton(string text, int x, int y, EventHandler click)
-        {
-            Button button = new Button();
-            button.Location = new Point(x, y);
-            button.Size = new Size(75, 23);
-            button.Text = text;
-            button.Click += click;
-            return button;
-        }
-
         private void InitializeComponent()
         {
             this.lblInOutId = NewLabel("", 84, 62);
@@ -244,10 +203,10 @@ namespace CRM.product
             this.txtAmount = new TextBox();
             this.txtPrice = new TextBox();
             this.listView = new ListView();
-            this.btnAdd = NewButton("添加", 560, 151, new EventHandler(this.btnAdd_Click));
-            this.btnDel = NewButton("删除明细", 14, 392, new EventHandler(this.btnDel_Click));
-            this.btnSave = NewButton("保存", 470, 392, new EventHandler(this.btnSave_Click));
-            this.btnExit = NewButton("退出", 556, 392, new EventHandler(this.btnExit_Click));
+            this.btnAdd = NewButton("添加", 560, 151, 75, new EventHandler(this.btnAdd_Click));
+            this.btnDel = NewButton("删除明细", 14, 392, 75, new EventHandler(this.btnDel_Click));
+            this.btnSave = NewButton("保存", 470, 392, 75, new EventHandler(this.btnSave_Click));
+            this.btnExit = NewButton("退出", 556, 392, 75, new EventHandler(this.btnExit_Click));
             this.sysAlertPanel.SuspendLayout();
             this.SuspendLayout();
             // 

@@ -1,10 +1,12 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using CRM.UI;
 using Dalreria.Data;
 using Dalreria.Entity;
+using static CRM.UI.ControlFactory;
 
 namespace CRM.product
 {
@@ -51,6 +53,30 @@ namespace CRM.product
                     listView.Items.Add(item);
                 }
             }
+        }
+
+        /// <summary>
+        /// 供应商下拉框：首项“无”，其后是所有供应商
+        /// </summary>
+        internal static void BindProviders(ComboBox cmbProvider)
+        {
+            ArrayList providers = new ArrayList();
+            ProviderInfo none = new ProviderInfo();
+            none.ProviderName = "无";
+            providers.Add(none);
+            using (IDataReader dr = DatabaseProvider.GetInstance().GetProviderDr(""))
+            {
+                while (dr.Read())
+                {
+                    ProviderInfo p = new ProviderInfo();
+                    p.Id = Convert.ToInt32(dr["id"]);
+                    p.ProviderName = dr["providername"].ToString();
+                    providers.Add(p);
+                }
+            }
+            cmbProvider.DataSource = providers;
+            cmbProvider.ValueMember = "id";
+            cmbProvider.DisplayMember = "providername";
         }
 
         private void listView_SelectedIndexChanged(object sender, EventArgs e)
@@ -137,34 +163,6 @@ namespace CRM.product
             this.Close();
         }
 
-        private static Label NewLabel(string text, int x, int y)
-        {
-            Label label = new Label();
-            label.AutoSize = true;
-            label.Location = new Point(x, y + 4);
-            label.Text = text;
-            return label;
-        }
-
-        private static TextBox NewTextBox(int x, int y, int width, int maxLength)
-        {
-            TextBox textBox = new TextBox();
-            textBox.Location = new Point(x, y);
-            textBox.MaxLength = maxLength;
-            textBox.Size = new Size(width, 21);
-            return textBox;
-        }
-
-        private static Button NewButton(string text, int x, EventHandler click)
-        {
-            Button button = new Button();
-            button.Location = new Point(x, 374);
-            button.Size = new Size(75, 23);
-            button.Text = text;
-            button.Click += click;
-            return button;
-        }
-
         private void InitializeComponent()
         {
             this.listView = new ListView();
@@ -173,10 +171,10 @@ namespace CRM.product
             this.txtAddress = NewTextBox(80, 280, 490, 100);
             this.txtBankCard = NewTextBox(80, 310, 200, 20);
             this.txtRemark = NewTextBox(80, 340, 490, 200);
-            this.btnNew = NewButton("新增", 180, new EventHandler(this.btnNew_Click));
-            this.btnSave = NewButton("保存", 265, new EventHandler(this.btnSave_Click));
-            this.btnDel = NewButton("删除", 350, new EventHandler(this.btnDel_Click));
-            this.btnExit = NewButton("关闭", 435, new EventHandler(this.btnExit_Click));
+            this.btnNew = NewButton("新增", 180, 374, 75, new EventHandler(this.btnNew_Click));
+            this.btnSave = NewButton("保存", 265, 374, 75, new EventHandler(this.btnSave_Click));
+            this.btnDel = NewButton("删除", 350, 374, 75, new EventHandler(this.btnDel_Click));
+            this.btnExit = NewButton("关闭", 435, 374, 75, new EventHandler(this.btnExit_Click));
             this.sysAlertPanel.SuspendLayout();
             this.SuspendLayout();
             // 

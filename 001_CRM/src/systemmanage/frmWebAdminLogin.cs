@@ -5,6 +5,7 @@ using Dalreria.Data;
 using Dalreria.Entity;
 using Dalreria.Utility;
 using Toocar.Toolkit;
+using static CRM.UI.ControlFactory;
 
 namespace CRM.systemmanage
 {
@@ -70,15 +71,6 @@ namespace CRM.systemmanage
             this.Close();
         }
 
-        private static Label NewLabel(string text, int y)
-        {
-            Label label = new Label();
-            label.AutoSize = true;
-            label.Location = new Point(40, y + 4);
-            label.Text = text;
-            return label;
-        }
-
         private void InitializeComponent()
         {
             this.txtName = new TextBox();
@@ -104,7 +96,7 @@ namespace CRM.systemmanage
             this.AcceptButton = this.btnLogin;
             this.CancelButton = this.btnExit;
             this.ClientSize = new Size(300, 180);
-            this.Controls.AddRange(new Control[] { NewLabel("帐  号：", 68), this.txtName, NewLabel("密  码：", 98), this.txtPass, this.btnLogin, this.btnExit });
+            this.Controls.AddRange(new Control[] { NewLabel("帐  号：", 40, 68), this.txtName, NewLabel("密  码：", 40, 98), this.txtPass, this.btnLogin, this.btnExit });
             this.Name = "frmWebAdminLogin";
             this.Controls.SetChildIndex(this.sysAlertPanel, 0);
             this.sysAlertPanel.ResumeLayout(false);

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Dalreria.Common;
 using Dalreria.Data;
 using Dalreria.Entity;
+using static CRM.UI.ControlFactory;
 
 namespace CRM.transaction
 {
@@ -140,15 +141,6 @@ namespace CRM.transaction
                 this.Close();
         }
 
-        private static Label NewLabel(string text, int y)
-        {
-            Label label = new Label();
-            label.AutoSize = true;
-            label.Location = new Point(24, y + 4);
-            label.Text = text;
-            return label;
-        }
-
         private void InitializeComponent()
         {
             this.cmbitem = new ComboBox();
@@ -196,9 +188,9 @@ namespace CRM.transaction
             this.AutoScaleDimensions = new SizeF(6F, 12F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(310, 280);
-            this.Controls.AddRange(new Control[] { NewLabel("消费项目：", 20), this.cmbitem, NewLabel("营 业 员：", 50), this.cmb_staff,
-                NewLabel("消费日期：", 80), this.dttransdate, NewLabel("消费金额：", 110), this.txtmoney, NewLabel("付款方式：", 140), this.cmbChargeType,
-                NewLabel("欠款金额：", 170), this.txtnomoney, NewLabel("备    注：", 200), this.txtremark, this.butedit, this.butclose });
+            this.Controls.AddRange(new Control[] { NewLabel("消费项目：", 24, 20), this.cmbitem, NewLabel("营 业 员：", 24, 50), this.cmb_staff,
+                NewLabel("消费日期：", 24, 80), this.dttransdate, NewLabel("消费金额：", 24, 110), this.txtmoney, NewLabel("付款方式：", 24, 140), this.cmbChargeType,
+                NewLabel("欠款金额：", 24, 170), this.txtnomoney, NewLabel("备    注：", 24, 200), this.txtremark, this.butedit, this.butclose });
             this.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.KeyPreview = true;

@@ -7,6 +7,7 @@ using CRM.UI;
 using Dalreria.Common;
 using Dalreria.Data;
 using Dalreria.Entity;
+using static CRM.UI.ControlFactory;
 
 namespace CRM.V3_UI.MoneyInOut
 {
@@ -144,15 +145,6 @@ namespace CRM.V3_UI.MoneyInOut
                     DatabaseProvider.GetInstance().DeleteMoneyInOut(Convert.ToInt32(item.Tag));
                 Bind_listview();
             }
-        }
-
-        private static Label NewLabel(string text, int x, int y)
-        {
-            Label label = new Label();
-            label.AutoSize = true;
-            label.Location = new Point(x, y + 4);
-            label.Text = text;
-            return label;
         }
 
         private void InitializeComponent()
