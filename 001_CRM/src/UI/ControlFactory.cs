@@ -1,11 +1,15 @@
 using System;
+using System.Collections;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using Dalreria.Data;
+using Dalreria.Entity;
 
 namespace CRM.UI
 {
     /// <summary>
-    /// 代码布局的窗体共用的控件
+    /// 代码布局的窗体共用的控件与下拉数据
     /// </summary>
     public static class ControlFactory
     {
@@ -50,6 +54,57 @@ namespace CRM.UI
             button.Text = text;
             button.Click += click;
             return button;
+        }
+
+        /// <summary>
+        /// 供应商下拉框：首项“无”，其后是所有供应商
+        /// </summary>
+        public static void BindProviders(ComboBox cmbProvider)
+        {
+            ArrayList providers = new ArrayList();
+            ProviderInfo none = new ProviderInfo();
+            none.ProviderName = "无";
+            providers.Add(none);
+            using (IDataReader dr = DatabaseProvider.GetInstance().GetProviderDr(""))
+            {
+                while (dr.Read())
+                {
+                    ProviderInfo p = new ProviderInfo();
+                    p.Id = Convert.ToInt32(dr["id"]);
+                    p.ProviderName = dr["providername"].ToString();
+                    providers.Add(p);
+                }
+            }
+            cmbProvider.DataSource = providers;
+            cmbProvider.ValueMember = "id";
+            cmbProvider.DisplayMember = "providername";
+        }
+
+        /// <summary>
+        /// 员工下拉框；noneText 不为 null 时首项是它 (ID 0)
+        /// </summary>
+        public static void BindStaff(ComboBox cmbStaff, string noneText)
+        {
+            ArrayList staff = new ArrayList();
+            if (noneText != null)
+            {
+                StaffInfo none = new StaffInfo();
+                none.Name = noneText;
+                staff.Add(none);
+            }
+            using (IDataReader dr = DatabaseProvider.GetInstance().GetStaffList())
+            {
+                while (dr.Read())
+                {
+                    StaffInfo s = new StaffInfo();
+                    s.ID = Convert.ToInt32(dr["id"]);
+                    s.Name = dr["name"].ToString();
+                    staff.Add(s);
+                }
+            }
+            cmbStaff.DataSource = staff;
+            cmbStaff.ValueMember = "ID";
+            cmbStaff.DisplayMember = "Name";
         }
     }
 }

@@ -63,21 +63,7 @@ namespace CRM.bill
             cmbProduct.DataSource = products;
             cmbProduct.ValueMember = "productid";
             cmbProduct.DisplayMember = "productname";
-            ArrayList workers = new ArrayList();
-            StaffInfo none = new StaffInfo();
-            none.Name = "无";
-            workers.Add(none);
-            using (IDataReader dr = DatabaseProvider.GetInstance().GetStaffList())
-                while (dr.Read())
-                {
-                    StaffInfo s = new StaffInfo();
-                    s.ID = Convert.ToInt32(dr["id"]);
-                    s.Name = dr["name"].ToString();
-                    workers.Add(s);
-                }
-            cmbWorker.DataSource = workers;
-            cmbWorker.ValueMember = "ID";
-            cmbWorker.DisplayMember = "Name";
+            BindStaff(cmbWorker, "无");
             cmbPayType.SelectedIndex = 0;
             cmbBillType.SelectedIndex = 0;
             Bind_Bill();

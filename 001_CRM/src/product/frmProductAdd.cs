@@ -56,7 +56,7 @@ namespace CRM.product
             cmbSort.DataSource = sorts;
             cmbSort.ValueMember = "value";
             cmbSort.DisplayMember = "text";
-            frmProvider.BindProviders(cmbProvider);
+            BindProviders(cmbProvider);
             foreach (DataRow dr in DatabaseProvider.GetInstance().GetAllUnit().Rows)
                 cmbUnit.Items.Add(dr["sortname"].ToString());
             cmbBrokerageType.SelectedIndex = 0;

@@ -55,19 +55,8 @@ namespace CRM.product
             cmbStore.SelectedIndex = 0;
             cmbStoreArrive.Items.AddRange(StoreNames);
             cmbStoreArrive.SelectedIndex = 1;
-            frmProvider.BindProviders(cmbProvider);
-            ArrayList workers = new ArrayList();
-            using (IDataReader dr = DatabaseProvider.GetInstance().GetStaffList())
-                while (dr.Read())
-                {
-                    StaffInfo s = new StaffInfo();
-                    s.ID = Convert.ToInt32(dr["id"]);
-                    s.Name = dr["name"].ToString();
-                    workers.Add(s);
-                }
-            cmbWorker.DataSource = workers;
-            cmbWorker.ValueMember = "ID";
-            cmbWorker.DisplayMember = "Name";
+            BindProviders(cmbProvider);
+            BindStaff(cmbWorker, null);
             ArrayList products = new ArrayList();
             using (IDataReader dr = DatabaseProvider.GetInstance().GetProductDr(0, 0, 2, false, ""))
                 while (dr.Read())

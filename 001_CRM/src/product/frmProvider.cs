@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -53,30 +52,6 @@ namespace CRM.product
                     listView.Items.Add(item);
                 }
             }
-        }
-
-        /// <summary>
-        /// 供应商下拉框：首项“无”，其后是所有供应商
-        /// </summary>
-        internal static void BindProviders(ComboBox cmbProvider)
-        {
-            ArrayList providers = new ArrayList();
-            ProviderInfo none = new ProviderInfo();
-            none.ProviderName = "无";
-            providers.Add(none);
-            using (IDataReader dr = DatabaseProvider.GetInstance().GetProviderDr(""))
-            {
-                while (dr.Read())
-                {
-                    ProviderInfo p = new ProviderInfo();
-                    p.Id = Convert.ToInt32(dr["id"]);
-                    p.ProviderName = dr["providername"].ToString();
-                    providers.Add(p);
-                }
-            }
-            cmbProvider.DataSource = providers;
-            cmbProvider.ValueMember = "id";
-            cmbProvider.DisplayMember = "providername";
         }
 
         private void listView_SelectedIndexChanged(object sender, EventArgs e)

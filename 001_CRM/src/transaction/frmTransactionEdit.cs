@@ -65,21 +65,7 @@ namespace CRM.transaction
             cmbitem.DataSource = items;
             cmbitem.ValueMember = "id";
             cmbitem.DisplayMember = "consumptionname";
-            ArrayList staff = new ArrayList();
-            StaffInfo none = new StaffInfo();
-            none.Name = "请选择";
-            staff.Add(none);
-            using (IDataReader reader = DatabaseProvider.GetInstance().GetStaffList())
-                while (reader.Read())
-                {
-                    StaffInfo s = new StaffInfo();
-                    s.ID = int.Parse(reader["id"].ToString());
-                    s.Name = reader["Name"].ToString();
-                    staff.Add(s);
-                }
-            cmb_staff.DataSource = staff;
-            cmb_staff.ValueMember = "ID";
-            cmb_staff.DisplayMember = "Name";
+            BindStaff(cmb_staff, "请选择");
 
             cmbitem.SelectedValue = transInfo.Item;
             cmb_staff.SelectedValue = transInfo.StaffID;
