@@ -17,7 +17,6 @@ namespace CRM
         private TextBox txtPass;
         private Button btnLogin;
         private Button btnExit;
-        private System.ComponentModel.IContainer components = null;
         private readonly bool isSwitch;
 
         /// <param name="isSwitch">true: 切换操作员; false: 登录(已登录时为解锁)</param>
@@ -73,15 +72,6 @@ namespace CRM
         {
             this.DialogResult = DialogResult.Cancel;
             this.Close();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

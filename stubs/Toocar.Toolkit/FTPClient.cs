@@ -18,7 +18,7 @@ namespace Toocar.Toolkit
         public FTPClient(string remoteHost, string remotePath, string remoteUser, string remotePass, int remotePort)
         {
             host = remoteHost;
-            path = remotePath ?? "";
+            path = remotePath;
             user = remoteUser;
             pass = remotePass;
             port = remotePort;

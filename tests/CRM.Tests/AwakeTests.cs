@@ -60,6 +60,12 @@ namespace CRM.Tests
                 Search(view, "年检提醒", "未联系");
                 Assert.Single(lv.Items);
                 Assert.Equal(DateTime.Now.AddYears(1).ToString("yyyy-MM-dd"), lv.Items[0].SubItems[5].Text);
+
+                db.Dp.CreateAwakeInfo(new AwakeInfo { VipCode = "11001", CarNum = "粤K00001", Type = "保险提醒", AwakeTime = DateTime.Today, Content = "保险今日到期" });
+                Ui.Call(view, "btnToday_Click");
+                Assert.Single(lv.Items);
+                Assert.Equal("保险提醒", lv.Items[0].SubItems[4].Text);
+                Assert.Equal("今日需提醒 1 条", Ui.Get<Label>(view, "lblCount").Text);
                 host.Close();
             }
         }

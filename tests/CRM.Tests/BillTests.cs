@@ -93,6 +93,7 @@ namespace CRM.Tests
                     Assert.True(dr.Read());
                     Assert.Equal("9", dr["lasttime"].ToString());
                 }
+                Assert.Equal(2, db.Dp.GetMemberInfo("90002").ConsumeTime);
                 host.Close();
             }
         }

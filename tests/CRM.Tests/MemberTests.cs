@@ -169,6 +169,8 @@ namespace CRM.Tests
                 Ui.Call(add, "btnOk_Click");
                 Assert.Equal(1100m, db.Dp.GetMemberInfo("50001").Value);
                 Assert.Single(db.Dp.GetMoneyInOutTable("[sortid]=36 and [money]=1000").Rows);
+                using (System.Data.IDataReader dr = db.Dp.GetFullMoneyDr(DateTime.Today, DateTime.Today.AddDays(1), "50001"))
+                    Assert.True(dr.Read());
 
                 MemberInfo m = db.Dp.GetMemberInfo("50001");
                 m.OwedMoney = 80;

@@ -25,6 +25,9 @@ namespace CRM.Tests
                 Ui.Call(login, "btnLogin_Click");
                 Assert.Equal(DialogResult.OK, login.DialogResult);
                 Assert.Equal("admin", Program.adminInfo.Name);
+                foreach (PowerName p in System.Enum.GetValues(typeof(PowerName)))
+                    Assert.True(db.Dp.IsHavePower(p, Program.adminInfo.Id), p.ToString());
+                Assert.False(db.Dp.IsHavePower(PowerName.frm_BillHome, 99));
             }
         }
 
@@ -61,15 +64,6 @@ namespace CRM.Tests
                 Assert.Equal("shop02", db.Dp.GetWebAdminInfo().Name);
                 Assert.Null(db.Dp.GetAdminInfo("shop02", "p2"));
             }
-        }
-
-        [Fact]
-        public void MessageBoxQuestionAnswersYesOrNo()
-        {
-            DialogResult result = DialogResult.None;
-            Ui.Run(delegate { result = MessageBox2.ShowDialog(MessageBox2.ShowType.Ques, "确定要退出本系统吗?"); }, f => DialogResult.No);
-            Assert.Equal(DialogResult.No, result);
-            Assert.Contains("确定要退出本系统吗?", Ui.Messages[0]);
         }
     }
 }

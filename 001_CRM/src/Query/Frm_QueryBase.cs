@@ -102,7 +102,7 @@ namespace CRM.Query
         {
             set
             {
-                int index = lbQuery.Items.IndexOf(value ?? "");
+                int index = lbQuery.Items.IndexOf(value);
                 if (index < 0)
                 {
                     lbQuery.ClearSelected();

@@ -57,6 +57,24 @@ namespace CRM.UI
         }
 
         /// <summary>
+        /// 整行选择的详细列表；columns 依次是列名与列宽
+        /// </summary>
+        public static ListView NewListView(int x, int y, int width, int height, bool multiSelect, params object[] columns)
+        {
+            ListView listView = new ListView();
+            for (int i = 0; i < columns.Length; i += 2)
+                listView.Columns.Add((string)columns[i], (int)columns[i + 1]);
+            listView.FullRowSelect = true;
+            listView.GridLines = true;
+            listView.HideSelection = false;
+            listView.Location = new Point(x, y);
+            listView.MultiSelect = multiSelect;
+            listView.Size = new Size(width, height);
+            listView.View = View.Details;
+            return listView;
+        }
+
+        /// <summary>
         /// 供应商下拉框：首项“无”，其后是所有供应商
         /// </summary>
         public static void BindProviders(ComboBox cmbProvider)

@@ -437,20 +437,6 @@ namespace CRM.bill
             Bind_Bill();
         }
 
-        private static ListView NewListView(int y, int height, params object[] columns)
-        {
-            ListView listView = new ListView();
-            for (int i = 0; i < columns.Length; i += 2)
-                listView.Columns.Add((string)columns[i], (int)columns[i + 1]);
-            listView.FullRowSelect = true;
-            listView.GridLines = true;
-            listView.HideSelection = false;
-            listView.Location = new Point(12, y);
-            listView.Size = new Size(708, height);
-            listView.View = View.Details;
-            return listView;
-        }
-
         private void InitializeComponent()
         {
             this.txtCardId = new TextBox();
@@ -464,7 +450,7 @@ namespace CRM.bill
             this.btnAddItem = NewButton("添加", 556, 43, 46, new EventHandler(this.btnAddItem_Click));
             this.btnDinner = NewButton("套餐消费", 606, 43, 64, new EventHandler(this.btnDinner_Click));
             this.btnDelItem = NewButton("删除", 674, 43, 46, new EventHandler(this.btnDelItem_Click));
-            this.lvItem = NewListView(74, 200, "名称", 180, "单价", 70, "折扣", 60, "数量", 50, "提成方式", 80, "提成", 60, "积分", 50, "套餐", 40, "类型", 60);
+            this.lvItem = NewListView(12, 74, 708, 200, true, "名称", 180, "单价", 70, "折扣", 60, "数量", 50, "提成方式", 80, "提成", 60, "积分", 50, "套餐", 40, "类型", 60);
             this.lblNeedPay = NewLabel("应付：0.00", 12, 284);
             this.cmbPayType = NewComboBox(170, 284, 80);
             this.txtRealPay = new TextBox();
@@ -473,7 +459,7 @@ namespace CRM.bill
             this.chbPrint = new CheckBox();
             this.btnSave = NewButton("结算", 650, 283, 70, new EventHandler(this.btnSave_Click));
             this.dtpDate = new DateTimePicker();
-            this.lvBill = NewListView(350, 230, "账单号", 130, "会员卡号", 100, "车牌", 90, "应付", 80, "实付", 80, "欠款", 70, "付款方式", 80, "时间", 60);
+            this.lvBill = NewListView(12, 350, 708, 230, true, "账单号", 130, "会员卡号", 100, "车牌", 90, "应付", 80, "实付", 80, "欠款", 70, "付款方式", 80, "时间", 60);
             this.btnPrint = NewButton("打印账单", 560, 590, 76, new EventHandler(this.btnPrint_Click));
             this.btnDelBill = NewButton("删除账单", 644, 590, 76, new EventHandler(this.btnDelBill_Click));
             this.SuspendLayout();

@@ -23,13 +23,7 @@ namespace CRM.itemmanage
 
         private void lkWeb_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            try
-            {
-                System.Diagnostics.Process.Start(Context.GetInstance().APIUrl);
-            }
-            catch
-            {
-            }
+            System.Diagnostics.Process.Start(Context.GetInstance().APIUrl);
         }
 
         private void lkSwitch_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -207,27 +207,12 @@ namespace CRM.member
             this.Close();
         }
 
-        private static ListView NewListView(int x, int y, int width, int height, params object[] columns)
-        {
-            ListView listView = new ListView();
-            for (int i = 0; i < columns.Length; i += 2)
-                listView.Columns.Add((string)columns[i], (int)columns[i + 1]);
-            listView.FullRowSelect = true;
-            listView.GridLines = true;
-            listView.HideSelection = false;
-            listView.Location = new Point(x, y);
-            listView.MultiSelect = false;
-            listView.Size = new Size(width, height);
-            listView.View = View.Details;
-            return listView;
-        }
-
         private void InitializeComponent()
         {
             this.lblMember = NewLabel("", 14, 58);
-            this.lvDinner = NewListView(14, 84, 330, 200, "套餐名称", 120, "价格", 70, "有效期", 60, "说明", 75);
-            this.lvDinnerItem = NewListView(356, 84, 330, 200, "商品、项目", 130, "优惠方式", 70, "次数", 60, "折扣", 65);
-            this.lvSale = NewListView(14, 330, 672, 110, "已办理的套餐", 200, "实收金额", 100, "办理日期", 120, "到期日期", 120);
+            this.lvDinner = NewListView(14, 84, 330, 200, false, "套餐名称", 120, "价格", 70, "有效期", 60, "说明", 75);
+            this.lvDinnerItem = NewListView(356, 84, 330, 200, false, "商品、项目", 130, "优惠方式", 70, "次数", 60, "折扣", 65);
+            this.lvSale = NewListView(14, 330, 672, 110, false, "已办理的套餐", 200, "实收金额", 100, "办理日期", 120, "到期日期", 120);
             this.txtRealPay = new TextBox();
             this.txtPayMark = new TextBox();
             this.chbValuePay = new CheckBox();

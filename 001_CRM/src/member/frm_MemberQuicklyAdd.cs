@@ -111,26 +111,16 @@ namespace CRM.member
             this.Close();
         }
 
-        private static TextBox NewTextBox(int y, int maxLength, int tabIndex)
-        {
-            TextBox textBox = new TextBox();
-            textBox.Location = new Point(110, y);
-            textBox.MaxLength = maxLength;
-            textBox.Size = new Size(170, 21);
-            textBox.TabIndex = tabIndex;
-            return textBox;
-        }
-
         private void InitializeComponent()
         {
             this.label1 = NewLabel("会员卡号：", 30, 66);
-            this.txtCardId = NewTextBox(66, 10, 0);
+            this.txtCardId = NewTextBox(110, 66, 170, 10);
             this.label2 = NewLabel("客户姓名：", 30, 96);
-            this.txtName = NewTextBox(96, 20, 1);
+            this.txtName = NewTextBox(110, 96, 170, 20);
             this.label3 = NewLabel("联系电话：", 30, 126);
-            this.txtPhone = NewTextBox(126, 20, 2);
+            this.txtPhone = NewTextBox(110, 126, 170, 20);
             this.label4 = NewLabel("车牌号码：", 30, 156);
-            this.txtCarNum = NewTextBox(156, 20, 3);
+            this.txtCarNum = NewTextBox(110, 156, 170, 20);
             this.btnAdd = new Button();
             this.btnExit = new Button();
             this.sysAlertPanel.SuspendLayout();
@@ -144,7 +134,6 @@ namespace CRM.member
             // 
             this.btnAdd.Location = new Point(80, 196);
             this.btnAdd.Size = new Size(75, 23);
-            this.btnAdd.TabIndex = 4;
             this.btnAdd.Text = "添加";
             this.btnAdd.Click += new EventHandler(this.btnAdd_Click);
             // 
@@ -152,7 +141,6 @@ namespace CRM.member
             // 
             this.btnExit.Location = new Point(170, 196);
             this.btnExit.Size = new Size(75, 23);
-            this.btnExit.TabIndex = 5;
             this.btnExit.Text = "退出";
             this.btnExit.Click += new EventHandler(this.btnExit_Click);
             // 

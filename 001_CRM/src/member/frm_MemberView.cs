@@ -248,27 +248,6 @@ namespace CRM.member
                 this.Close();
         }
 
-        private static Label NewLabel(Control parent, string text, int x, int y)
-        {
-            Label label = ControlFactory.NewLabel(text, x, y);
-            parent.Controls.Add(label);
-            return label;
-        }
-
-        private static TextBox NewTextBox(Control parent, int x, int y, int width, int maxLength)
-        {
-            TextBox textBox = ControlFactory.NewTextBox(x, y, width, maxLength);
-            parent.Controls.Add(textBox);
-            return textBox;
-        }
-
-        private static Button NewButton(Control parent, string text, int x, int y, EventHandler click)
-        {
-            Button button = ControlFactory.NewButton(text, x, y, 85, click);
-            parent.Controls.Add(button);
-            return button;
-        }
-
         private void InitializeComponent()
         {
             this.gbMember = new GroupBox();
@@ -291,38 +270,31 @@ namespace CRM.member
             this.gbMember.Location = new Point(12, 58);
             this.gbMember.Size = new Size(696, 170);
             this.gbMember.Text = "会员信息";
-            NewLabel(gbMember, "会员卡号：", 14, 20);
-            this.txtCardId = NewTextBox(gbMember, 84, 20, 130, 20);
+            this.txtCardId = ControlFactory.NewTextBox(84, 20, 130, 20);
             this.txtCardId.ReadOnly = true;
-            NewLabel(gbMember, "客户姓名：", 240, 20);
-            this.txtName = NewTextBox(gbMember, 310, 20, 130, 20);
-            NewLabel(gbMember, "性别：", 466, 20);
+            this.txtName = ControlFactory.NewTextBox(310, 20, 130, 20);
             this.cmbSex.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cmbSex.Items.AddRange(new object[] { "男", "女" });
             this.cmbSex.Location = new Point(536, 20);
             this.cmbSex.Size = new Size(130, 20);
-            this.gbMember.Controls.Add(this.cmbSex);
-            NewLabel(gbMember, "会员分类：", 14, 50);
             this.cmbSortId.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cmbSortId.Location = new Point(84, 50);
             this.cmbSortId.Size = new Size(130, 20);
-            this.gbMember.Controls.Add(this.cmbSortId);
-            NewLabel(gbMember, "联系电话：", 240, 50);
-            this.txtPhone = NewTextBox(gbMember, 310, 50, 130, 20);
-            NewLabel(gbMember, "折扣率：", 466, 50);
-            this.txtDiscount = NewTextBox(gbMember, 536, 50, 130, 8);
-            NewLabel(gbMember, "QQ：", 14, 80);
-            this.txtQQ = NewTextBox(gbMember, 84, 80, 130, 20);
-            NewLabel(gbMember, "Email：", 240, 80);
-            this.txtEmail = NewTextBox(gbMember, 310, 80, 130, 100);
-            NewLabel(gbMember, "地址：", 466, 80);
-            this.txtAddress = NewTextBox(gbMember, 536, 80, 130, 100);
-            NewLabel(gbMember, "备注：", 14, 110);
-            this.txtRemark = NewTextBox(gbMember, 84, 110, 582, 200);
+            this.txtPhone = ControlFactory.NewTextBox(310, 50, 130, 20);
+            this.txtDiscount = ControlFactory.NewTextBox(536, 50, 130, 8);
+            this.txtQQ = ControlFactory.NewTextBox(84, 80, 130, 20);
+            this.txtEmail = ControlFactory.NewTextBox(310, 80, 130, 100);
+            this.txtAddress = ControlFactory.NewTextBox(536, 80, 130, 100);
+            this.txtRemark = ControlFactory.NewTextBox(84, 110, 582, 200);
             this.lblAccount.AutoSize = true;
             this.lblAccount.ForeColor = Color.Navy;
             this.lblAccount.Location = new Point(14, 144);
-            this.gbMember.Controls.Add(this.lblAccount);
+            this.gbMember.Controls.AddRange(new Control[] {
+                ControlFactory.NewLabel("会员卡号：", 14, 20), this.txtCardId, ControlFactory.NewLabel("客户姓名：", 240, 20), this.txtName,
+                ControlFactory.NewLabel("性别：", 466, 20), this.cmbSex, ControlFactory.NewLabel("会员分类：", 14, 50), this.cmbSortId,
+                ControlFactory.NewLabel("联系电话：", 240, 50), this.txtPhone, ControlFactory.NewLabel("折扣率：", 466, 50), this.txtDiscount,
+                ControlFactory.NewLabel("QQ：", 14, 80), this.txtQQ, ControlFactory.NewLabel("Email：", 240, 80), this.txtEmail,
+                ControlFactory.NewLabel("地址：", 466, 80), this.txtAddress, ControlFactory.NewLabel("备注：", 14, 110), this.txtRemark, this.lblAccount });
             // 
             // gbCars
             // 
@@ -345,29 +317,29 @@ namespace CRM.member
             this.lvCars.View = View.Details;
             this.lvCars.SelectedIndexChanged += new EventHandler(this.lvCars_SelectedIndexChanged);
             this.gbCars.Controls.Add(this.lvCars);
-            NewLabel(gbCars, "车牌号码：", 14, 150);
-            this.txtCarNum = NewTextBox(gbCars, 84, 150, 130, 20);
-            NewLabel(gbCars, "品牌：", 240, 150);
-            this.txtCarBrand = NewTextBox(gbCars, 310, 150, 130, 20);
-            NewLabel(gbCars, "型号：", 466, 150);
-            this.txtCarModel = NewTextBox(gbCars, 536, 150, 130, 20);
-            NewLabel(gbCars, "颜色：", 14, 180);
-            this.txtCarColor = NewTextBox(gbCars, 84, 180, 130, 20);
-            NewLabel(gbCars, "司机：", 240, 180);
-            this.txtDriverName = NewTextBox(gbCars, 310, 180, 130, 20);
-            NewLabel(gbCars, "司机电话：", 466, 180);
-            this.txtDriverPhone = NewTextBox(gbCars, 536, 180, 130, 20);
-            NewLabel(gbCars, "行驶里程：", 14, 210);
-            this.txtRunKilo = NewTextBox(gbCars, 84, 210, 130, 10);
-            this.btnNewCar = NewButton(gbCars, "新增车辆", 400, 210, new EventHandler(this.btnNewCar_Click));
-            this.btnSaveCar = NewButton(gbCars, "保存车辆", 490, 210, new EventHandler(this.btnSaveCar_Click));
-            this.btnDelCar = NewButton(gbCars, "删除车辆", 580, 210, new EventHandler(this.btnDelCar_Click));
+            this.txtCarNum = ControlFactory.NewTextBox(84, 150, 130, 20);
+            this.txtCarBrand = ControlFactory.NewTextBox(310, 150, 130, 20);
+            this.txtCarModel = ControlFactory.NewTextBox(536, 150, 130, 20);
+            this.txtCarColor = ControlFactory.NewTextBox(84, 180, 130, 20);
+            this.txtDriverName = ControlFactory.NewTextBox(310, 180, 130, 20);
+            this.txtDriverPhone = ControlFactory.NewTextBox(536, 180, 130, 20);
+            this.txtRunKilo = ControlFactory.NewTextBox(84, 210, 130, 10);
+            this.btnNewCar = ControlFactory.NewButton("新增车辆", 400, 210, 85, new EventHandler(this.btnNewCar_Click));
+            this.btnSaveCar = ControlFactory.NewButton("保存车辆", 490, 210, 85, new EventHandler(this.btnSaveCar_Click));
+            this.btnDelCar = ControlFactory.NewButton("删除车辆", 580, 210, 85, new EventHandler(this.btnDelCar_Click));
+            this.gbCars.Controls.AddRange(new Control[] {
+                ControlFactory.NewLabel("车牌号码：", 14, 150), this.txtCarNum, ControlFactory.NewLabel("品牌：", 240, 150), this.txtCarBrand,
+                ControlFactory.NewLabel("型号：", 466, 150), this.txtCarModel, ControlFactory.NewLabel("颜色：", 14, 180), this.txtCarColor,
+                ControlFactory.NewLabel("司机：", 240, 180), this.txtDriverName, ControlFactory.NewLabel("司机电话：", 466, 180), this.txtDriverPhone,
+                ControlFactory.NewLabel("行驶里程：", 14, 210), this.txtRunKilo, this.btnNewCar, this.btnSaveCar, this.btnDelCar });
             // 
             // frm_MemberView
             // 
-            this.btnSaveMember = NewButton(this, "保存客户信息", 250, 498, new EventHandler(this.btnSaveMember_Click));
-            this.btnExit = NewButton(this, "关闭", 380, 498, new EventHandler(this.btnExit_Click));
+            this.btnSaveMember = ControlFactory.NewButton("保存客户信息", 250, 498, 85, new EventHandler(this.btnSaveMember_Click));
+            this.btnExit = ControlFactory.NewButton("关闭", 380, 498, 85, new EventHandler(this.btnExit_Click));
             this.ClientSize = new Size(720, 536);
+            this.Controls.Add(this.btnSaveMember);
+            this.Controls.Add(this.btnExit);
             this.Controls.Add(this.gbMember);
             this.Controls.Add(this.gbCars);
             this.Name = "frm_MemberView";

@@ -157,42 +157,29 @@ namespace CRM.product
             this.Close();
         }
 
-        private static TextBox NewTextBox(int x, int y, int maxLength, string text)
-        {
-            TextBox textBox = new TextBox();
-            textBox.Location = new Point(x, y);
-            textBox.MaxLength = maxLength;
-            textBox.Size = new Size(150, 21);
-            textBox.Text = text;
-            return textBox;
-        }
-
-        private static ComboBox NewComboBox(int x, int y, ComboBoxStyle style)
-        {
-            ComboBox comboBox = new ComboBox();
-            comboBox.DropDownStyle = style;
-            comboBox.Location = new Point(x, y);
-            comboBox.Size = new Size(150, 20);
-            return comboBox;
-        }
-
         private void InitializeComponent()
         {
-            this.txtProductId = NewTextBox(100, 64, 20, "");
-            this.txtProductName = NewTextBox(360, 64, 50, "");
-            this.txtShortName = NewTextBox(100, 94, 20, "");
-            this.cmbSort = NewComboBox(360, 94, ComboBoxStyle.DropDownList);
-            this.cmbProvider = NewComboBox(100, 124, ComboBoxStyle.DropDownList);
-            this.cmbUnit = NewComboBox(360, 124, ComboBoxStyle.DropDown);
-            this.txtSalePrice = NewTextBox(100, 154, 10, "0.00");
-            this.txtInPrice = NewTextBox(360, 154, 10, "0.00");
-            this.txtBuyIntegral = NewTextBox(100, 184, 6, "0");
-            this.txtAlertStore = NewTextBox(360, 184, 6, "0");
-            this.cmbBrokerageType = NewComboBox(100, 214, ComboBoxStyle.DropDownList);
-            this.txtBrokerageNum = NewTextBox(360, 214, 10, "0.00");
-            this.txtModel = NewTextBox(100, 244, 50, "");
-            this.txtSpecification = NewTextBox(360, 244, 20, "");
-            this.txtBarCode = NewTextBox(100, 274, 20, "");
+            this.txtProductId = NewTextBox(100, 64, 150, 20);
+            this.txtProductName = NewTextBox(360, 64, 150, 50);
+            this.txtShortName = NewTextBox(100, 94, 150, 20);
+            this.cmbSort = NewComboBox(360, 94, 150);
+            this.cmbProvider = NewComboBox(100, 124, 150);
+            this.cmbUnit = NewComboBox(360, 124, 150);
+            this.cmbUnit.DropDownStyle = ComboBoxStyle.DropDown;
+            this.txtSalePrice = NewTextBox(100, 154, 150, 10);
+            this.txtSalePrice.Text = "0.00";
+            this.txtInPrice = NewTextBox(360, 154, 150, 10);
+            this.txtInPrice.Text = "0.00";
+            this.txtBuyIntegral = NewTextBox(100, 184, 150, 6);
+            this.txtBuyIntegral.Text = "0";
+            this.txtAlertStore = NewTextBox(360, 184, 150, 6);
+            this.txtAlertStore.Text = "0";
+            this.cmbBrokerageType = NewComboBox(100, 214, 150);
+            this.txtBrokerageNum = NewTextBox(360, 214, 150, 10);
+            this.txtBrokerageNum.Text = "0.00";
+            this.txtModel = NewTextBox(100, 244, 150, 50);
+            this.txtSpecification = NewTextBox(360, 244, 150, 20);
+            this.txtBarCode = NewTextBox(100, 274, 150, 20);
             this.btnOk = new Button();
             this.btnExit = new Button();
             this.sysAlertPanel.SuspendLayout();

@@ -113,29 +113,14 @@ namespace CRM.product
             this.Close();
         }
 
-        private static ListView NewListView(int y, int height, params object[] columns)
-        {
-            ListView listView = new ListView();
-            for (int i = 0; i < columns.Length; i += 2)
-                listView.Columns.Add((string)columns[i], (int)columns[i + 1]);
-            listView.FullRowSelect = true;
-            listView.GridLines = true;
-            listView.HideSelection = false;
-            listView.Location = new Point(14, y);
-            listView.MultiSelect = false;
-            listView.Size = new Size(672, height);
-            listView.View = View.Details;
-            return listView;
-        }
-
         private void InitializeComponent()
         {
             this.cmbType = new ComboBox();
             this.dtpStart = new DateTimePicker();
             this.dtpEnd = new DateTimePicker();
             this.btnSearch = new Button();
-            this.lvDoc = NewListView(92, 200, "单号", 130, "类型", 50, "业务类型", 80, "仓库", 60, "金额", 80, "日期", 120, "备注", 130);
-            this.lvItem = NewListView(300, 140, "商品编号", 120, "商品名称", 220, "数量", 140, "单价", 100);
+            this.lvDoc = NewListView(14, 92, 672, 200, false, "单号", 130, "类型", 50, "业务类型", 80, "仓库", 60, "金额", 80, "日期", 120, "备注", 130);
+            this.lvItem = NewListView(14, 300, 672, 140, false, "商品编号", 120, "商品名称", 220, "数量", 140, "单价", 100);
             this.btnDel = new Button();
             this.btnExit = new Button();
             this.sysAlertPanel.SuspendLayout();
