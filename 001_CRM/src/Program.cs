@@ -35,6 +35,8 @@ namespace CRM
             Thread.CurrentThread.CurrentCulture = new CultureInfo("zh-CN");
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            //事件处理中未处理的异常: 与 .NET 默认一样提示后继续运行
+            Application.ThreadException += delegate(object sender, ThreadExceptionEventArgs e) { MessageBox2.ShowDialog(MessageBox2.ShowType.Error, e.Exception.Message); };
             bool createdNew;
             mutex = new Mutex(true, "CRM_管车婆汽车美容管理软件", out createdNew);
             if (!createdNew)

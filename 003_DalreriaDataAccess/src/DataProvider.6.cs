@@ -164,7 +164,7 @@ namespace Dalreria.Data.Access
             }
             if (servicetypeid >= 1)//服务类型
             {
-                sql += " and item in(select value from crm_basedata where isdel=1 and servicetypeid=" + servicetypeid + ") ";
+                sql += " and item in(select id from crm_consumptionitem where isdel=1 and servicetypeid=" + servicetypeid + ") ";
             }
             if (itemid > 0)
             {
@@ -188,7 +188,7 @@ namespace Dalreria.Data.Access
             }
             if (servicetypeid >= 1)//服务类型
             {
-                sql += " and item in(select value from crm_basedata where isdel=1 and servicetypeid=" + servicetypeid + ") ";
+                sql += " and item in(select id from crm_consumptionitem where isdel=1 and servicetypeid=" + servicetypeid + ") ";
             }
             if (itemid > 0)
             {

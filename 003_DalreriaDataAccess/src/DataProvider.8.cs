@@ -170,11 +170,11 @@ namespace Dalreria.Data.Access
             string storeposcol = Convert.ToString(DbHelper.ExecuteScalar(CommandType.Text,
                 string.Format("select [storeposcol] from [{0}productinout] where [inoutid]=@inoutid ",
                 BaseConfigs.GetTablePrefix), p0)
-                );
-            if(storeposcol==BaseSort_Store.Store0.ToString() || 
-                storeposcol==BaseSort_Store.Store1.ToString() || 
-                storeposcol==BaseSort_Store.Store2.ToString() || 
-                storeposcol==BaseSort_Store.Store3.ToString())
+                ).ToLower();
+            if(storeposcol=="store1" || 
+                storeposcol=="store2" || 
+                storeposcol=="store3" || 
+                storeposcol=="store4")
                 sql = string.Format(
                     "update [{0}product] p inner join [{0}productinoutitem] pc on p.[productid]=pc.[productid] set p.[store]=p.[store]-pc.[amount],p.[{1}]=p.[{1}]-pc.[amount] where pc.[proinoutid]=@proinoutid ",
                     BaseConfigs.GetTablePrefix, storeposcol

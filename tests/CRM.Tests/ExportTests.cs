@@ -15,7 +15,7 @@ namespace CRM.Tests
     public class ExportTests
     {
         /// <summary>The rows of the workbook's first sheet, each as its cell texts.</summary>
-        private static List<List<string>> Rows(string path)
+        internal static List<List<string>> Rows(string path)
         {
             XmlDocument doc = new XmlDocument();
             doc.Load(path);
@@ -32,7 +32,7 @@ namespace CRM.Tests
             return rows;
         }
 
-        private static string Local(string windowsPath)
+        internal static string Local(string windowsPath)
         {
             return AppDomain.CurrentDomain.BaseDirectory + windowsPath.Replace('\\', Path.DirectorySeparatorChar);
         }

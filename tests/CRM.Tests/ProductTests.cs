@@ -99,9 +99,10 @@ namespace CRM.Tests
                 DataTests.AddProduct(db.Dp, "JY002");
                 frmProductIn stockIn = new frmProductIn();
                 stockIn.Show();
+                Ui.Get<ComboBox>(stockIn, "cmbStore").SelectedIndex = 3;
                 AddLine(stockIn, "JY002", "4");
                 Ui.Call(stockIn, "btnSave_Click");
-                Assert.Equal(4, db.Dp.GetProductInfo("JY002").Store);
+                Assert.Equal(4, db.Dp.GetProductInfo("JY002").Store4);
 
                 frmProductDoc docs = new frmProductDoc();
                 docs.Show();
@@ -110,6 +111,7 @@ namespace CRM.Tests
                 lv.Items[0].Selected = true;
                 Ui.Run(delegate { Ui.Call(docs, "btnDel_Click"); });
                 Assert.Equal(0, db.Dp.GetProductInfo("JY002").Store);
+                Assert.Equal(0, db.Dp.GetProductInfo("JY002").Store4);
                 Assert.Empty(lv.Items);
                 docs.Close();
 

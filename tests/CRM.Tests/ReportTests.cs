@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using CRM.product;
 using CRM.Query;
@@ -101,6 +102,23 @@ namespace CRM.Tests
                 ListView rows = Ui.Get<ListView>(records, "lv_transexport");
                 Assert.Equal(2, rows.Items.Count);
                 Assert.Contains("420.00", Ui.Get<Label>(records, "lbl_tongji").Text);
+                Ui.Get<ComboBox>(records, "cmbtype").SelectedValue = 4;
+                Ui.Get<ComboBox>(records, "cmbservicetype").SelectedValue = 2;
+                Ui.Call(records, "butsearch_Click");
+                Assert.Empty(rows.Items);
+                Ui.Get<ComboBox>(records, "cmbservicetype").SelectedValue = 1;
+                Ui.Call(records, "butsearch_Click");
+                Assert.Equal("洗车", rows.Items[0].SubItems[4].Text);
+                string dir = ExportTests.Local(@"消费记录流水账\" + DateTime.Now.ToString("yyyy-MM-dd") + @"\");
+                if (Directory.Exists(dir))
+                    Directory.Delete(dir, true);
+                Ui.Run(delegate { Ui.Call(records, "butexport_Click"); });
+                Ui.Run(delegate { Ui.Call(records, "butexport_Click"); });
+                string serial = Path.Combine(dir, "消费记录流水账" + DateTime.Now.ToString("yyyyMMdd"));
+                Assert.Equal(2, ExportTests.Rows(serial + "000.xls").Count);
+                Assert.True(File.Exists(serial + "001.xls"));
+                Ui.Run(delegate { Ui.Call(records, "butexport2_Click"); });
+                Assert.Contains(ExportTests.Rows(Directory.GetFiles(dir, "详细营业报表*.xls")[0]), r => r.Contains("洗车"));
                 records.Close();
 
                 DataTests.AddProduct(db.Dp, "P300");

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using CRM.product;
 using CRM.reporting;
 using CRM.systemmanage;
+using Dalreria.Common;
 using Dalreria.Data;
 
 namespace CRM.Query
@@ -176,6 +177,8 @@ namespace CRM.Query
                     {
                         object v = dr[(string)q.Columns[i + 1]];
                         string text = v is DateTime ? ((DateTime)v).ToString("yyyy-MM-dd HH:mm") : v is decimal ? ((decimal)v).ToString("0.00") : Convert.ToString(v);
+                        if ((string)q.Columns[i + 1] == "workerid")
+                            text = DatabaseProvider.GetInstance().GetStaffName(Utils.StrToInt(text, 0));
                         if (i == 0)
                             item.Text = text;
                         else
@@ -230,6 +233,7 @@ namespace CRM.Query
             // 
             this.panelQuery.Dock = DockStyle.Fill;
             this.panelQuery.Visible = false;
+            this.panelQuery.Size = new Size(820, 600);
             this.lblTitle.AutoSize = true;
             this.lblTitle.Font = new Font("宋体", 12F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
             this.lblTitle.Location = new Point(12, 12);

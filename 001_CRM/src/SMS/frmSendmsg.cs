@@ -53,7 +53,7 @@ namespace CRM.SMS
         {
             frmmobiles frm = new frmmobiles();
             if (frm.ShowDialog() == DialogResult.OK)
-                txtMobiles.Text += frm.MobileCollect;
+                txtMobiles.Text += (txtMobiles.Text.Length == 0 || txtMobiles.Text.EndsWith(",") ? "" : ",") + frm.MobileCollect;
         }
 
         private void txtContent_TextChanged(object sender, EventArgs e)

@@ -157,7 +157,7 @@ namespace CRM.systemmanage
                 }
                 reader.Close();
                 string path = "消费记录流水账\\" + DateTime.Now.ToString("yyyy-MM-dd") + @"\";
-                if (!Directory.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path)))
+                if (!Directory.Exists(Utils.MapPath(path)))
                 {
                     Utils.CreateDir(path);
                     DatabaseProvider.GetInstance().UpdateConfigValue1(ConfigShortName.PZR_DHT.ToString(), "000");
