@@ -61,6 +61,7 @@ namespace CRM.Tests
                         items++;
                 Assert.Equal(2, items);
                 Assert.Equal("充值卡", db.Dp.GetBillInfoByBillId(billid).PayType);
+                Assert.Equal("无优惠", db.Dp.GetBillInfoByBillId(billid).FavourType);
 
                 Ui.Get<ListView>(bill, "lvBill").Items[0].Selected = true;
                 Ui.Run(delegate { Ui.Call(bill, "btnDelBill_Click"); });

@@ -294,7 +294,7 @@ namespace CRM.bill
             bill.BillId = billid;
             bill.CardId = member.CardId;
             bill.CarNum = cmbCarNum.Text;
-            bill.FavourType = "";
+            bill.FavourType = "无优惠";
             bill.NeedPay = needpay;
             bill.RealPay = realpay;
             bill.OwedMoney = needpay > realpay ? needpay - realpay : 0;
@@ -397,14 +397,7 @@ namespace CRM.bill
         {
             Print_Bill.BillId = billid;
             Print_Bill.BillType = cmbBillType.SelectedIndex == 0 ? "Ticket" : "Sale";
-            using (PrintDocument doc = new PrintDocument())
-            using (PrintPreviewDialog preview = new PrintPreviewDialog())
-            {
-                doc.DocumentName = "账单" + billid;
-                doc.PrintPage += delegate(object s, PrintPageEventArgs pe) { Print_Bill.DrawBill(pe.Graphics); };
-                preview.Document = doc;
-                preview.ShowDialog(this);
-            }
+            PrintPreview.Show(this, "账单" + billid, delegate(object s, PrintPageEventArgs pe) { Print_Bill.DrawBill(pe.Graphics); });
         }
 
         private void btnPrint_Click(object sender, EventArgs e)

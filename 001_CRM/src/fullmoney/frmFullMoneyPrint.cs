@@ -53,7 +53,7 @@ namespace CRM.fullmoney
         {
             try
             {
-                printDocument.Print();
+                CRM.UI.PrintPreview.Print(printDocument);
             }
             catch (Exception ex)
             {

@@ -192,14 +192,7 @@ namespace CRM.member
             Print_Dinner.CardId = cardid;
             Print_Dinner.DinnerId = dinnerid;
             Print_Dinner.DinnerSaleId = saleid;
-            using (PrintDocument doc = new PrintDocument())
-            using (PrintPreviewDialog preview = new PrintPreviewDialog())
-            {
-                doc.DocumentName = "套餐单";
-                doc.PrintPage += delegate(object s, PrintPageEventArgs pe) { Print_Dinner.DrawDinner(pe.Graphics); };
-                preview.Document = doc;
-                preview.ShowDialog(this);
-            }
+            PrintPreview.Show(this, "套餐单", delegate(object s, PrintPageEventArgs pe) { Print_Dinner.DrawDinner(pe.Graphics); });
         }
 
         private void btnExit_Click(object sender, EventArgs e)
