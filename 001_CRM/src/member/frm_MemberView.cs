@@ -252,7 +252,7 @@ namespace CRM.member
         {
             this.gbMember = new GroupBox();
             this.gbCars = new GroupBox();
-            this.lvCars = new ListView();
+            this.lvCars = ControlFactory.NewListView(14, 20, 668, 120, false, "车牌号码", 90, "品牌", 90, "型号", 90, "颜色", 70, "司机", 80, "司机电话", 100, "行驶里程", 80);
             this.cmbSex = new ComboBox();
             this.cmbSortId = new ComboBox();
             this.lblAccount = new Label();
@@ -301,20 +301,6 @@ namespace CRM.member
             this.gbCars.Location = new Point(12, 236);
             this.gbCars.Size = new Size(696, 250);
             this.gbCars.Text = "车辆信息";
-            this.lvCars.Columns.Add("车牌号码", 90);
-            this.lvCars.Columns.Add("品牌", 90);
-            this.lvCars.Columns.Add("型号", 90);
-            this.lvCars.Columns.Add("颜色", 70);
-            this.lvCars.Columns.Add("司机", 80);
-            this.lvCars.Columns.Add("司机电话", 100);
-            this.lvCars.Columns.Add("行驶里程", 80);
-            this.lvCars.FullRowSelect = true;
-            this.lvCars.GridLines = true;
-            this.lvCars.HideSelection = false;
-            this.lvCars.Location = new Point(14, 20);
-            this.lvCars.MultiSelect = false;
-            this.lvCars.Size = new Size(668, 120);
-            this.lvCars.View = View.Details;
             this.lvCars.SelectedIndexChanged += new EventHandler(this.lvCars_SelectedIndexChanged);
             this.gbCars.Controls.Add(this.lvCars);
             this.txtCarNum = ControlFactory.NewTextBox(84, 150, 130, 20);

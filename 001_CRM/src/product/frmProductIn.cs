@@ -191,7 +191,7 @@ namespace CRM.product
             this.cmbProduct = NewComboBox(84, 152, 200);
             this.txtAmount = new TextBox();
             this.txtPrice = new TextBox();
-            this.listView = new ListView();
+            this.listView = NewListView(14, 184, 620, 200, true, "商品编号", 110, "商品名称", 220, "数量", 100, "单价", 100);
             this.btnAdd = NewButton("添加", 560, 151, 75, new EventHandler(this.btnAdd_Click));
             this.btnDel = NewButton("删除明细", 14, 392, 75, new EventHandler(this.btnDel_Click));
             this.btnSave = NewButton("保存", 470, 392, 75, new EventHandler(this.btnSave_Click));
@@ -211,16 +211,6 @@ namespace CRM.product
             this.txtAmount.Size = new Size(60, 21);
             this.txtPrice.Location = new Point(460, 152);
             this.txtPrice.Size = new Size(80, 21);
-            this.listView.Columns.Add("商品编号", 110);
-            this.listView.Columns.Add("商品名称", 220);
-            this.listView.Columns.Add("数量", 100);
-            this.listView.Columns.Add("单价", 100);
-            this.listView.FullRowSelect = true;
-            this.listView.GridLines = true;
-            this.listView.HideSelection = false;
-            this.listView.Location = new Point(14, 184);
-            this.listView.Size = new Size(620, 200);
-            this.listView.View = View.Details;
             // 
             // frmProductIn
             // 

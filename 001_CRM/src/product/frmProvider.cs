@@ -140,7 +140,7 @@ namespace CRM.product
 
         private void InitializeComponent()
         {
-            this.listView = new ListView();
+            this.listView = NewListView(14, 62, 572, 176, false, "供应商名称", 150, "电话", 100, "地址", 150, "银行帐号", 100, "备注", 60);
             this.txtName = NewTextBox(80, 250, 200, 100);
             this.txtTel = NewTextBox(370, 250, 200, 20);
             this.txtAddress = NewTextBox(80, 280, 490, 100);
@@ -159,18 +159,6 @@ namespace CRM.product
             // 
             // listView
             // 
-            this.listView.Columns.Add("供应商名称", 150);
-            this.listView.Columns.Add("电话", 100);
-            this.listView.Columns.Add("地址", 150);
-            this.listView.Columns.Add("银行帐号", 100);
-            this.listView.Columns.Add("备注", 60);
-            this.listView.FullRowSelect = true;
-            this.listView.GridLines = true;
-            this.listView.HideSelection = false;
-            this.listView.Location = new Point(14, 62);
-            this.listView.MultiSelect = false;
-            this.listView.Size = new Size(572, 176);
-            this.listView.View = View.Details;
             this.listView.SelectedIndexChanged += new EventHandler(this.listView_SelectedIndexChanged);
             // 
             // frmProvider

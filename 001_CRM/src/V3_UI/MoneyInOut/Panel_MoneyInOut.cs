@@ -153,7 +153,7 @@ namespace CRM.V3_UI.MoneyInOut
             this.dtpEnd = new DateTimePicker();
             this.cmbSearchSort = new ComboBox();
             this.btnSearch = new Button();
-            this.lv_money = new ListView();
+            this.lv_money = NewListView(12, 44, 808, 440, true, "日期", 120, "收支", 60, "分类", 100, "金额", 90, "备注", 400);
             this.lblTotal = new Label();
             this.gbAdd = new GroupBox();
             this.cmbSort = new ComboBox();
@@ -179,17 +179,6 @@ namespace CRM.V3_UI.MoneyInOut
             this.btnSearch.Text = "查询";
             this.btnSearch.Click += new EventHandler(this.btnSearch_Click);
             this.lv_money.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.lv_money.Columns.Add("日期", 120);
-            this.lv_money.Columns.Add("收支", 60);
-            this.lv_money.Columns.Add("分类", 100);
-            this.lv_money.Columns.Add("金额", 90);
-            this.lv_money.Columns.Add("备注", 400);
-            this.lv_money.FullRowSelect = true;
-            this.lv_money.GridLines = true;
-            this.lv_money.HideSelection = false;
-            this.lv_money.Location = new Point(12, 44);
-            this.lv_money.Size = new Size(808, 440);
-            this.lv_money.View = View.Details;
             this.lblTotal.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             this.lblTotal.AutoSize = true;
             this.lblTotal.ForeColor = Color.Navy;
