@@ -1,3 +1,4 @@
+using System;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
@@ -35,6 +36,26 @@ namespace CRM.UI
         /// </summary>
         public static void Print(PrintDocument doc)
         {
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                //Mono 的 libgdiplus 在打印机上按磅放文字, 线条却按 1/100 英寸: 先像预览那样把每页画成图, 再把图打印到整页
+                PreviewPrintController pages = new PreviewPrintController();
+                doc.PrintController = pages;
+                doc.Print();
+                PreviewPageInfo[] images = pages.GetPreviewPageInfo();
+                int next = 0;
+                using (PrintDocument printed = new PrintDocument())
+                {
+                    printed.PrintController = new StandardPrintController();
+                    printed.PrintPage += delegate(object sender, PrintPageEventArgs e)
+                    {
+                        e.Graphics.DrawImage(images[next].Image, e.PageBounds);
+                        e.HasMorePages = ++next < images.Length;
+                    };
+                    printed.Print();
+                }
+                return;
+            }
             doc.PrintController = new StandardPrintController();
             doc.Print();
         }
