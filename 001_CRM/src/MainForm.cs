@@ -306,17 +306,20 @@ namespace CRM
             #endregion
 
             #region 服务器登录
-            panel_MivovexNet.Controls.Clear();
-            if (result != 1)//管车婆网没登陆
+            this.Invoke((MethodInvoker)delegate
             {
-                CRM.itemmanage.panel_MivovexNet iLogin = new CRM.itemmanage.panel_MivovexNet(webadmininfo);
-                ThAddToControl(panel_MivovexNet, iLogin);
-            }
-            else
-            {
-                CRM.itemmanage.panel_MivovexNet1 iLogin1 = new CRM.itemmanage.panel_MivovexNet1(webadmininfo);
-                ThAddToControl(panel_MivovexNet, iLogin1);
-            }
+                panel_MivovexNet.Controls.Clear();
+                if (result != 1)//管车婆网没登陆
+                {
+                    CRM.itemmanage.panel_MivovexNet iLogin = new CRM.itemmanage.panel_MivovexNet(webadmininfo);
+                    Control_Add(panel_MivovexNet, iLogin);
+                }
+                else
+                {
+                    CRM.itemmanage.panel_MivovexNet1 iLogin1 = new CRM.itemmanage.panel_MivovexNet1(webadmininfo);
+                    Control_Add(panel_MivovexNet, iLogin1);
+                }
+            });
             #endregion
             thMivovexNet.Abort();
         }
