@@ -426,7 +426,8 @@ namespace CRM.SMS
                                 if (strm == items.Value.ToString())
                                 {
                                     this.txtTipInfo.Text = "号码" + strm + "已经添加";
-                                    return;
+                                    strm = string.Empty;
+                                    break;
                                 }
 
                             }
