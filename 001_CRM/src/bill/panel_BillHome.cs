@@ -261,6 +261,7 @@ namespace CRM.bill
             //商品出库
             ArrayList outItems = new ArrayList();
             int integral = 0;
+            decimal outPrice = 0;
             foreach (ListViewItem item in lvItem.Items)
             {
                 integral += Utils.StrToInt(item.SubItems[6].Text, 0);
@@ -272,6 +273,7 @@ namespace CRM.bill
                     outItem.Amount = Utils.StrToInt(item.SubItems[3].Text, 0);
                     outItem.Price = Utils.StrToDecimal(item.SubItems[1].Text, 0);
                     outItems.Add(outItem);
+                    outPrice += outItem.Price * outItem.Amount;
                 }
             }
             if (outItems.Count > 0)
@@ -282,7 +284,7 @@ namespace CRM.bill
                 outInfo.InOutType = "销售出库";
                 outInfo.WorkerId = Convert.ToString(Program.adminInfo.Id);
                 outInfo.ProductKinds = outItems.Count;
-                outInfo.AllPrice = needpay;
+                outInfo.AllPrice = outPrice;
                 outInfo.Remark = "账单" + billid;
                 outInfo.StorePos = "仓库A";
                 outInfo.StorePosCol = "Store1";
