@@ -55,7 +55,7 @@ namespace CRM.client
             labMoney.Text = info1.Money.ToString() + "元";
             labTransactioncount.Text = info1.TransactionCount.ToString() + "次";
             decimal avg;
-            if (info1.TransactionCount == 0 && info1.Money == 0)
+            if (info1.TransactionCount == 0)
             {
                 labAvgmoney.Text = "0元";
             }
