@@ -126,7 +126,7 @@ namespace CRM.fullmoney {
 			g.DrawLine(new Pen(myBrush), dLineX + 540, dLineY, dLineX + 540, dLineY + TableHeight);
 			g.DrawString("充值时间", font_normal, myBrush, fontX + 540 + 1, fontY);
 			g.DrawLine(new Pen(myBrush), dLineX + 600, dLineY, dLineX + 600, dLineY + TableHeight);
-			g.DrawString(Convert.ToDateTime(FullMoneyDt.Rows[0]["createdate"]).ToString("yyyy-MM-dd hh:mm:ss"), font_normal, myBrush, fontX + 600 + 5, fontY);
+			g.DrawString(Convert.ToDateTime(FullMoneyDt.Rows[0]["createdate"]).ToString("yyyy-MM-dd HH:mm:ss"), font_normal, myBrush, fontX + 600 + 5, fontY);
 			g.DrawLine(new Pen(myBrush), BillWidth, dLineY, BillWidth, dLineY + TableHeight);
 			fontY += TableHeight;
 			dLineY += TableHeight;
@@ -243,7 +243,7 @@ namespace CRM.fullmoney {
 			g.DrawString("车牌：" + carNum, font_normal, myBrush, 5, fontY);
 			fontY += TableHeight;
 
-			g.DrawString("充值时间：" + Convert.ToDateTime(FullMoneyDt.Rows[0]["createdate"]).ToString("yyyy-MM-dd hh:mm:ss"), font_normal, myBrush, 5, fontY);
+			g.DrawString("充值时间：" + Convert.ToDateTime(FullMoneyDt.Rows[0]["createdate"]).ToString("yyyy-MM-dd HH:mm:ss"), font_normal, myBrush, 5, fontY);
 			fontY += TableHeight;
 			g.DrawLine(new Pen(myBrush), dLineX, dLineY, BillWidth, dLineY);
 
