@@ -157,7 +157,11 @@ namespace CRM.product
                 {
                     ProductInfo product = DatabaseProvider.GetInstance().GetProductInfo(row.Text);
                     int[] stores = { product.Store1, product.Store2, product.Store3, product.Store4 };
-                    if (stores[cmbStore.SelectedIndex] < items[i].Amount)
+                    int total = 0;
+                    foreach (ListViewItem r in listView.Items)
+                        if (r.Text == row.Text)
+                            total += int.Parse(r.SubItems[2].Text);
+                    if (stores[cmbStore.SelectedIndex] < total)
                     {
                         txtTipInfo.Text = "【" + product.ProductName + "】在" + cmbStore.Text + "的库存不足！";
                         return;
