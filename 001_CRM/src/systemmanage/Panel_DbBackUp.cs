@@ -226,11 +226,12 @@ namespace CRM.systemmanage
                         BackUpToServer();
                     }
                 }
-                catch (IOException ee)
+                catch (Exception ee)
                 {
                     this.butbackup.Enabled = true;
                     pictureBox1.Visible = false;
-                    throw new Exception(ee.ToString());
+                    MessageBox2.ShowDialog(MessageBox2.ShowType.Error, ee.Message);
+                    return;
                 }
             }
             else
@@ -240,6 +241,8 @@ namespace CRM.systemmanage
                 butbackup.Enabled = true;
                 return;
             }
+            pictureBox1.Visible = false;
+            butbackup.Enabled = true;
             MessageBox2.ShowDialog(MessageBox2.ShowType.Ture, "备份成功！");
         }
 
