@@ -46,7 +46,7 @@ namespace CRM.transaction
             cmbChargeType.Items.Add("现金消费");
             cmbChargeType.Items.Add("刷卡消费");
             //如果是散客，就不提供欠款（挂账）项
-            if (clientid != DatabaseProvider.GetInstance().GetClientId("000000000"))
+            if (DatabaseProvider.GetInstance().GetTransInfo(transactionid).ClientID != DatabaseProvider.GetInstance().GetClientId("000000000"))
             {
                 cmbChargeType.Items.Add("欠款(挂账)");
             }
