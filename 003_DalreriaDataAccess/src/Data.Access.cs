@@ -470,9 +470,9 @@ namespace Dalreria.Data.Access
             {
                 try
                 {
-                    if (DbHelper.ExecuteNonQuery(CommandType.Text, strSql, parms) == 1)
+                    if (DbHelper.ExecuteNonQuery(sqlTran, CommandType.Text, strSql, parms) == 1)
                     {
-                        transactionid = int.Parse(DbHelper.ExecuteScalarToStr(CommandType.Text, "select max([id]) from crm_transaction"));
+                        transactionid = int.Parse(DbHelper.ExecuteScalar(sqlTran, CommandType.Text, "select max([id]) from crm_transaction").ToString());
 
                         string sqlcard = "insert into [crm_numbercard] ([clientid],[transactionid],[numbercarditem],[count],[overcount],[enddate],[createdate]) values (@clientid,@transactionid,@numbercarditem,@count,@overcount,@endate,@createdate) ";
                         DbParameter[] cardparms = new DbParameter[] { DbHelper.MakeInParam("@clientid", (DbType)DataType.Int, 4, info.ClientId),
@@ -497,11 +497,11 @@ namespace Dalreria.Data.Access
                                     DbHelper.MakeInParam("@id", (DbType)DataType.Int, 4, info.ClientId)
                         };
                          
-                        DbHelper.ExecuteNonQuery(CommandType.Text, sqlcard, cardparms);
-                        DbHelper.ExecuteNonQuery(CommandType.Text, sqlclient, clientparms);
+                        DbHelper.ExecuteNonQuery(sqlTran, CommandType.Text, sqlcard, cardparms);
+                        DbHelper.ExecuteNonQuery(sqlTran, CommandType.Text, sqlclient, clientparms);
                         if (fullmoney >= 1)
                         {
-                            UpdateFullMoney(fullmoney, money, info.ClientId);
+                            UpdateFullMoney(fullmoney, money, info.ClientId, sqlTran);
                         }
                         
                         sqlTran.Commit();
@@ -569,12 +569,12 @@ namespace Dalreria.Data.Access
             {
                 try
                 {
-                    DbHelper.ExecuteNonQuery(CommandType.Text, strSql, parms);
-                    DbHelper.ExecuteNonQuery(CommandType.Text, cardtransql, tranparms);
-                    DbHelper.ExecuteNonQuery(CommandType.Text, clienttionsql, clientparms);
+                    DbHelper.ExecuteNonQuery(sqlTran, CommandType.Text, strSql, parms);
+                    DbHelper.ExecuteNonQuery(sqlTran, CommandType.Text, cardtransql, tranparms);
+                    DbHelper.ExecuteNonQuery(sqlTran, CommandType.Text, clienttionsql, clientparms);
                     if (fullmoney >= 1)
                     {
-                        UpdateFullMoney(fullmoney, money, info.ClientId);
+                        UpdateFullMoney(fullmoney, money, info.ClientId, sqlTran);
                     }
                     sqlTran.Commit();
                 }
@@ -597,6 +597,10 @@ namespace Dalreria.Data.Access
         /// <param name="clientid">车主id</param>
         protected void UpdateFullMoney(decimal fullmoney,decimal money,int clientid)
         {
+            UpdateFullMoney(fullmoney, money, clientid, null);
+        }
+        private void UpdateFullMoney(decimal fullmoney, decimal money, int clientid, OleDbTransaction tran)
+        {
             string strSql = "";
             DbParameter[] parms ={};
             if (fullmoney >= money)
@@ -609,7 +613,10 @@ namespace Dalreria.Data.Access
                 strSql = "update [" + BaseConfigs.GetTablePrefix + "client] set [fullmoney]=0 where id=@id ";
                 parms = new DbParameter[] { DbHelper.MakeInParam("@id", (DbType)DataType.Int, 4, clientid) };
             }
-            DbHelper.ExecuteNonQuery(CommandType.Text, strSql, parms);
+            if (tran == null)
+                DbHelper.ExecuteNonQuery(CommandType.Text, strSql, parms);
+            else
+                DbHelper.ExecuteNonQuery(tran, CommandType.Text, strSql, parms);
         }
         #endregion
 	}
