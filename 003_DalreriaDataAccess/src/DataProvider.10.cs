@@ -103,8 +103,8 @@ namespace Dalreria.Data.Access
                     info.Mark = Utils.StrToInt(r["mark"].ToString(), 0);
                     info.ConsumeTime = Utils.StrToInt(r["consumetime"].ToString(), 0);
                     info.ConsumePrice = Utils.StrToDecimal(r["consumeprice"].ToString(), (decimal)0.0);
-                    info.HaveBrithAwake = (bool)r["havebrithawake"];
-                    info.BrithTime = Convert.ToDateTime(r["brithtime"].ToString());
+                    info.HaveBrithAwake = bool.Parse(r["havebrithawake"].ToString());
+                    info.BrithTime = Convert.ToDateTime(Utils.GetDate(r["brithtime"].ToString(),"1900-01-01"));
                     info.QQ = r["qq"].ToString();
                     info.Email = r["email"].ToString();
                     info.TelNum = r["telnum"].ToString();
