@@ -290,13 +290,13 @@ namespace Dalreria.Data.Access
             try
             {
                 //创建产品
-                DbHelper.ExecuteNonQuery(CommandType.Text, sqlstr, parms);
+                DbHelper.ExecuteNonQuery(st, CommandType.Text, sqlstr, parms);
 
                 //产品创建得到id
                 if (info.InCount > 0)
                 {
                     sqlstr = "select max(id) from [kc_product] ";
-                    int rid = Utils.StrToInt(DbHelper.ExecuteScalarToStr(CommandType.Text, sqlstr, null),0);
+                    int rid = Utils.StrToInt(DbHelper.ExecuteScalar(st, CommandType.Text, sqlstr, null),0);
                     //在存库中写入记录
                     DbParameter[] parmA = { DbHelper.MakeInParam("@product",DbType.Boolean,4,rid),
                                     DbHelper.MakeInParam("@incount",DbType.Boolean,4,info.InCount),
@@ -309,7 +309,7 @@ namespace Dalreria.Data.Access
                     sqlstr = "insert into [kc_stock] ([product],[incount],[inprice],[spending],[remark],[inmarket],[createdate]) ";
                     sqlstr += " values(@product,@incount,@inprice,@spending,@remark,@inmarket,@createdate)";
 
-                    DbHelper.ExecuteNonQuery(CommandType.Text, sqlstr, parmA);
+                    DbHelper.ExecuteNonQuery(st, CommandType.Text, sqlstr, parmA);
                 }
 
                 st.Commit();
@@ -360,7 +360,7 @@ namespace Dalreria.Data.Access
             decimal AvgPrice;
             if (num != 0)
             {
-                AvgPrice = (((kcstockinfo.InPrice * num) + kcstockinfo.Spending) / num);
+                AvgPrice = (((productinfo.AvgPrice * productinfo.SumCount) - ((kcstockinfo.InPrice * kcstockinfo.InCount) + kcstockinfo.Spending)) / num);
             }
             else
             {
@@ -388,14 +388,14 @@ namespace Dalreria.Data.Access
 
             try
             {
-                int a = DbHelper.ExecuteNonQuery(CommandType.Text, sqlstrA, parms);
+                int a = DbHelper.ExecuteNonQuery(st, CommandType.Text, sqlstrA, parms);
                 int c = 1;
                 if (b >= 1)
                 {
-                    c = DbHelper.ExecuteNonQuery(CommandType.Text, sqlstrC, parms);
+                    c = DbHelper.ExecuteNonQuery(st, CommandType.Text, sqlstrC, parms);
                 }
-                int d = DbHelper.ExecuteNonQuery(CommandType.Text, sqlstrD, parm);
-                if ((a == 1) && (c == 1) && (d == 1))
+                int d = DbHelper.ExecuteNonQuery(st, CommandType.Text, sqlstrD, parm);
+                if ((a == 1) && (c >= 1) && (d == 1))
                 {
                     st.Commit();
                     flag = 1;
