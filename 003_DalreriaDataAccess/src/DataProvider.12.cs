@@ -318,7 +318,8 @@ namespace Dalreria.Data.Access
                     info.IsCancel = Convert.ToBoolean(dr["iscancel"]);
                     info.CancelPay = Utils.StrToDecimal(dr["cancelpay"].ToString(), 0);
                     info.CancelMark = Utils.StrToInt(dr["cancelmark"].ToString(), 0);
-                    info.CancelTime = Convert.ToDateTime(dr["canceltime"].ToString());
+                    if (dr["canceltime"] != DBNull.Value)
+                        info.CancelTime = Convert.ToDateTime(dr["canceltime"].ToString());
                 }
                 dr.Close();
             }
