@@ -361,7 +361,7 @@ namespace Dalreria.Data.Access
 					}
 				}
 			}
-			catch { }
+			catch { throw; }
 		}
 		public string GetNewVipcode()
 		{
