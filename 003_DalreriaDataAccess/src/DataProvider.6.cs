@@ -285,18 +285,9 @@ namespace Dalreria.Data.Access
             {
                 try
                 {
-                    DbHelper.ExecuteNonQuery(CommandType.Text, sql1, parameters1);
-                    DbHelper.ExecuteNonQuery(CommandType.Text, sql2, parameters2);
-
-                    //增加会员积分
-                    AddIntegral(info.ClientID, info.Money);
-
-                    //更新满1加油量
-                    decimal m_fullmoney = GetMemberFullMoney(info.ClientID);
-                    if (m_fullmoney >= 1 && info.YesMoney > 0)
-                    {
-                        UpdateFullMoney(m_fullmoney, info.Money, info.ClientID);
-                    }
+                    DbHelper.ExecuteNonQuery(trans, CommandType.Text, sql1, parameters1);
+                    DbHelper.ExecuteNonQuery(trans, CommandType.Text, sql2, parameters2);
+                    trans.Commit();
                 }
                 catch (Exception ex)
                 {
@@ -309,6 +300,15 @@ namespace Dalreria.Data.Access
                 }
             }
 
+            //增加会员积分
+            AddIntegral(info.ClientID, info.Money);
+
+            //更新满1加油量
+            decimal m_fullmoney = GetMemberFullMoney(info.ClientID);
+            if (m_fullmoney >= 1 && info.YesMoney > 0)
+            {
+                UpdateFullMoney(m_fullmoney, info.Money, info.ClientID);
+            }
 
         }
 
@@ -338,13 +338,14 @@ namespace Dalreria.Data.Access
             {
                 try
                 {
-                    DbHelper.ExecuteNonQuery(CommandType.Text, sql1, parameters1);
-                    DbHelper.ExecuteNonQuery(CommandType.Text, sql2, parameters2);
-                    DbHelper.ExecuteNonQuery(CommandType.Text, sql3);
-
+                    DbHelper.ExecuteNonQuery(trans, CommandType.Text, sql1, parameters1);
+                    DbHelper.ExecuteNonQuery(trans, CommandType.Text, sql2, parameters2);
+                    DbHelper.ExecuteNonQuery(trans, CommandType.Text, sql3);
+                    trans.Commit();
                 }
                 catch (Exception ex)
                 {
+                    trans.Rollback();
                     throw ex;
                 }
                 finally
@@ -391,11 +392,9 @@ namespace Dalreria.Data.Access
             {
                 try
                 {
-                    DbHelper.ExecuteNonQuery(CommandType.Text, sql1, parameters1);
-                    DbHelper.ExecuteNonQuery(CommandType.Text, sql2, parameters2);
-
-                    //更新积分
-                    UpdateEditIntegral(clientinfo.ID, clientinfo.Money);
+                    DbHelper.ExecuteNonQuery(trans, CommandType.Text, sql1, parameters1);
+                    DbHelper.ExecuteNonQuery(trans, CommandType.Text, sql2, parameters2);
+                    trans.Commit();
                 }
                 catch (Exception ex)
                 {
@@ -407,6 +406,9 @@ namespace Dalreria.Data.Access
                     conn.Close();
                 }
             }
+
+            //更新积分
+            UpdateEditIntegral(clientinfo.ID, clientinfo.Money);
         }
 
         public void UpdateTransCard(int transid, DateTime dt, string remark, int clientid)
