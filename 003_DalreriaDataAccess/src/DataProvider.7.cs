@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Data.OleDb;
@@ -150,8 +151,8 @@ namespace Dalreria.Data.Access
             {
                 try
                 {
-                    DbHelper.ExecuteNonQuery(CommandType.Text, sql2, cmdParms);
-                    DbHelper.ExecuteNonQuery(CommandType.Text, sql, cmdParms);
+                    DbHelper.ExecuteNonQuery(trans, CommandType.Text, sql2, cmdParms);
+                    DbHelper.ExecuteNonQuery(trans, CommandType.Text, sql, cmdParms);
                     trans.Commit();
                 }
                 catch (Exception ex)
@@ -246,10 +247,7 @@ namespace Dalreria.Data.Access
                 sql += " and transactiondate<=@enddate ";
             }
 
-            DbParameter[] cmdParms = new DbParameter[] {
-            DbHelper.MakeInParam("@staffid",(DbType)OleDbType.Integer,4,staffid),
-            DbHelper.MakeInParam("@startdate",(DbType)OleDbType.Date,8,Convert.ToDateTime(startdate)),
-            DbHelper.MakeInParam("@enddate",(DbType)OleDbType.Date,8,Convert.ToDateTime(enddate))};
+            DbParameter[] cmdParms = MakeStaffTransParms(staffid, startdate, enddate);
             return DbHelper.ExecuteReader(CommandType.Text, sql, cmdParms);
         }
         #endregion
@@ -287,10 +285,7 @@ namespace Dalreria.Data.Access
                 sql += " and transactiondate<=@enddate ";
             }
 
-            DbParameter[] cmdParms = new DbParameter[] {
-            DbHelper.MakeInParam("@staffid",(DbType)OleDbType.Integer,4,staffid),
-            DbHelper.MakeInParam("@startdate",(DbType)OleDbType.Date,8,Convert.ToDateTime(startdate)),
-            DbHelper.MakeInParam("@enddate",(DbType)OleDbType.Date,8,Convert.ToDateTime(enddate))};
+            DbParameter[] cmdParms = MakeStaffTransParms(staffid, startdate, enddate);
             return Utils.StrToInt(DbHelper.ExecuteScalarToStr(CommandType.Text, sql, cmdParms),0);
         }
 
@@ -312,11 +307,19 @@ namespace Dalreria.Data.Access
                 sql += " and transactiondate<=@enddate ";
             }
 
-            DbParameter[] cmdParms = new DbParameter[] {
-            DbHelper.MakeInParam("@staffid",(DbType)OleDbType.Integer,4,staffid),
-            DbHelper.MakeInParam("@startdate",(DbType)OleDbType.Date,8,Convert.ToDateTime(startdate)),
-            DbHelper.MakeInParam("@enddate",(DbType)OleDbType.Date,8,Convert.ToDateTime(enddate))};
+            DbParameter[] cmdParms = MakeStaffTransParms(staffid, startdate, enddate);
             return Utils.StrToDecimal(DbHelper.ExecuteScalarToStr(CommandType.Text, sql, cmdParms), 0);
+        }
+
+        private static DbParameter[] MakeStaffTransParms(int staffid, string startdate, string enddate)
+        {
+            List<DbParameter> parms = new List<DbParameter>();
+            parms.Add(DbHelper.MakeInParam("@staffid",(DbType)OleDbType.Integer,4,staffid));
+            if (!string.IsNullOrEmpty(startdate))
+                parms.Add(DbHelper.MakeInParam("@startdate",(DbType)OleDbType.Date,8,Convert.ToDateTime(startdate)));
+            if (!string.IsNullOrEmpty(enddate))
+                parms.Add(DbHelper.MakeInParam("@enddate",(DbType)OleDbType.Date,8,Convert.ToDateTime(enddate)));
+            return parms.ToArray();
         }
         #endregion
 
