@@ -343,7 +343,7 @@ namespace Dalreria.Data.Access
         public IDataReader GetMemberList(int topNum, int sortid, string state, string oby)
         {
             string strSql = string.Format("select");
-            strSql += topNum > 0 ? string.Format(" top {0} ", (topNum - 1)) : " top 100 percent ";
+            strSql += topNum > 0 ? string.Format(" top {0} ", topNum) : " top 100 percent ";
             strSql += string.Format(" * from [{0}member] where [cardid]<>'000000000' ", BaseConfigs.GetTablePrefix);
             if (sortid > 0) strSql += string.Format(" and [sortid]={0}", sortid);
             if (state.Trim().Length > 0) strSql += string.Format(" and [state]='{0}'", state.Replace("'", "''"));
