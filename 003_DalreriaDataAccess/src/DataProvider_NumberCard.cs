@@ -52,11 +52,11 @@ namespace Dalreria.Data.Access
 				{
 					if (deltrans)
 					{
-						DbHelper.ExecuteNonQuery(CommandType.Text, sql_updatetran, prams);
-						DbHelper.ExecuteNonQuery(CommandType.Text, sql_deletetrans, parms_trans);
-						DbHelper.ExecuteNonQuery(CommandType.Text, sql_updateclient, parms_updateclient);
+						DbHelper.ExecuteNonQuery(trans, CommandType.Text, sql_updatetran, prams);
+						DbHelper.ExecuteNonQuery(trans, CommandType.Text, sql_deletetrans, parms_trans);
+						DbHelper.ExecuteNonQuery(trans, CommandType.Text, sql_updateclient, parms_updateclient);
 					}
-					DbHelper.ExecuteNonQuery(CommandType.Text, sql_deletecard, prams);
+					DbHelper.ExecuteNonQuery(trans, CommandType.Text, sql_deletecard, prams);
 
 					trans.Commit();
 				}
@@ -151,9 +151,11 @@ namespace Dalreria.Data.Access
 			{
 				try
 				{
-					DbHelper.ExecuteNonQuery(CommandType.Text, sql1, param1);
-					DbHelper.ExecuteNonQuery(CommandType.Text, sql2, param2);
-					DbHelper.ExecuteNonQuery(CommandType.Text, sql3, param3);
+					DbHelper.ExecuteNonQuery(trans, CommandType.Text, sql1, param1);
+					DbHelper.ExecuteNonQuery(trans, CommandType.Text, sql2, param2);
+					DbHelper.ExecuteNonQuery(trans, CommandType.Text, sql3, param3);
+
+					trans.Commit();
 				}
 				catch (Exception e)
 				{
