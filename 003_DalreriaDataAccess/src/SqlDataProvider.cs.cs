@@ -399,9 +399,9 @@ namespace Dalreria.Data.Access
             {
                 try
                 {
-                    DbHelper.ExecuteNonQuery(CommandType.Text, sqlstr1, param1);
-                    DbHelper.ExecuteNonQuery(CommandType.Text, sqlstr2, param2);
-                    object result = DbHelper.ExecuteScalar(CommandType.Text, sqlstr3);
+                    DbHelper.ExecuteNonQuery(tran, CommandType.Text, sqlstr1, param1);
+                    DbHelper.ExecuteNonQuery(tran, CommandType.Text, sqlstr2, param2);
+                    object result = DbHelper.ExecuteScalar(tran, CommandType.Text, sqlstr3);
                     Id = result == null ? 0 : (int)result;
                     tran.Commit();
                 }
