@@ -133,7 +133,7 @@ namespace CRM.member
             Print_Dinner.fontY = Print_Dinner.fontY + Print_Dinner.TableHeight;
             Print_Dinner.dLineY = Print_Dinner.dLineY + Print_Dinner.TableHeight;
             g.DrawString("打印时间：", Print_Dinner.font_normal, Print_Dinner.myBrush, Print_Dinner.MarginLeft, Print_Dinner.fontY);
-            g.DrawString(DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"), Print_Dinner.font_normal, Print_Dinner.myBrush, Print_Dinner.MarginLeft + 70f, Print_Dinner.fontY);
+            g.DrawString(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), Print_Dinner.font_normal, Print_Dinner.myBrush, Print_Dinner.MarginLeft + 70f, Print_Dinner.fontY);
             Print_Dinner.fontY = Print_Dinner.fontY + Print_Dinner.TableHeight + 7f;
             Print_Dinner.dLineY = Print_Dinner.dLineY + Print_Dinner.TableHeight;
             g.DrawLine(new Pen(Print_Dinner.myBrush), Print_Dinner.dLineX, Print_Dinner.dLineY, Print_Dinner.BillWidth, Print_Dinner.dLineY);
@@ -164,7 +164,7 @@ namespace CRM.member
             g.DrawLine(new Pen(Print_Dinner.myBrush), Print_Dinner.dLineX + 250f, Print_Dinner.dLineY, Print_Dinner.dLineX + 250f, Print_Dinner.dLineY + Print_Dinner.TableHeight);
             g.DrawString("办理时间", Print_Dinner.font_normal, Print_Dinner.myBrush, Print_Dinner.fontX + 250f + 5, Print_Dinner.fontY);
             g.DrawLine(new Pen(Print_Dinner.myBrush), Print_Dinner.dLineX + 320f, Print_Dinner.dLineY, Print_Dinner.dLineX + 320f, Print_Dinner.dLineY + Print_Dinner.TableHeight);
-            g.DrawString(Convert.ToDateTime(Print_Dinner.DinnerDt.Rows[0]["addtime"]).ToString("yyyy-MM-dd hh:mm:ss"), Print_Dinner.font_normal, Print_Dinner.myBrush, Print_Dinner.fontX + 320f + 5, Print_Dinner.fontY);
+            g.DrawString(Convert.ToDateTime(Print_Dinner.DinnerDt.Rows[0]["addtime"]).ToString("yyyy-MM-dd HH:mm:ss"), Print_Dinner.font_normal, Print_Dinner.myBrush, Print_Dinner.fontX + 320f + 5, Print_Dinner.fontY);
             g.DrawLine(new Pen(Print_Dinner.myBrush), Print_Dinner.dLineX + 500f, Print_Dinner.dLineY, Print_Dinner.dLineX + 500f, Print_Dinner.dLineY + Print_Dinner.TableHeight);
             g.DrawString("到期时间", Print_Dinner.font_normal, Print_Dinner.myBrush, Print_Dinner.fontX + 500f + 5, Print_Dinner.fontY);
             g.DrawLine(new Pen(Print_Dinner.myBrush), Print_Dinner.dLineX + 570f, Print_Dinner.dLineY, Print_Dinner.dLineX + 570f, Print_Dinner.dLineY + Print_Dinner.TableHeight);
@@ -172,7 +172,7 @@ namespace CRM.member
             string endtimeStr = Convert.ToDateTime(Print_Dinner.DinnerDt.Rows[0]["endtime"]).ToString("yyyy-MM-dd");
             if (endtimeStr != DateTime.MaxValue.ToString("yyyy-MM-dd"))
             {
-                endtime = Convert.ToDateTime(Print_Dinner.DinnerDt.Rows[0]["endtime"]).ToString("yyyy-MM-dd hh:mm:ss");
+                endtime = Convert.ToDateTime(Print_Dinner.DinnerDt.Rows[0]["endtime"]).ToString("yyyy-MM-dd HH:mm:ss");
             }
             g.DrawString(endtime, Print_Dinner.font_normal, Print_Dinner.myBrush, Print_Dinner.fontX + 570f + 5, Print_Dinner.fontY);
             g.DrawLine(new Pen(Print_Dinner.myBrush), Print_Dinner.BillWidth, Print_Dinner.dLineY, Print_Dinner.BillWidth, Print_Dinner.dLineY + Print_Dinner.TableHeight);
@@ -311,9 +311,9 @@ namespace CRM.member
             Print_Dinner.fontY = Print_Dinner.fontY + Print_Dinner.TableHeight;
             g.DrawString("车牌：" + Print_Dinner.carNum, Print_Dinner.font_normal, Print_Dinner.myBrush, Print_Dinner.fontX + 4, Print_Dinner.fontY);
             Print_Dinner.fontY = Print_Dinner.fontY + Print_Dinner.TableHeight;
-            g.DrawString("办理时间：" + Convert.ToDateTime(Print_Dinner.DinnerDt.Rows[0]["AddTime"]).ToString("yyyy-MM-dd hh:mm:ss"), Print_Dinner.font_normal, Print_Dinner.myBrush, Print_Dinner.fontX + 4, Print_Dinner.fontY);
+            g.DrawString("办理时间：" + Convert.ToDateTime(Print_Dinner.DinnerDt.Rows[0]["AddTime"]).ToString("yyyy-MM-dd HH:mm:ss"), Print_Dinner.font_normal, Print_Dinner.myBrush, Print_Dinner.fontX + 4, Print_Dinner.fontY);
             Print_Dinner.fontY = Print_Dinner.fontY + Print_Dinner.TableHeight;
-            g.DrawString("到期时间：" + Convert.ToDateTime(Print_Dinner.DinnerDt.Rows[0]["EndTime"]).ToString("yyyy-MM-dd hh:mm:ss"), Print_Dinner.font_normal, Print_Dinner.myBrush, Print_Dinner.fontX + 4, Print_Dinner.fontY);
+            g.DrawString("到期时间：" + Convert.ToDateTime(Print_Dinner.DinnerDt.Rows[0]["EndTime"]).ToString("yyyy-MM-dd HH:mm:ss"), Print_Dinner.font_normal, Print_Dinner.myBrush, Print_Dinner.fontX + 4, Print_Dinner.fontY);
             g.DrawLine(new Pen(Print_Dinner.myBrush), Print_Dinner.dLineX, Print_Dinner.dLineY, Print_Dinner.BillWidth, Print_Dinner.dLineY);
             //项目信息
             Print_Dinner.fontY = Print_Dinner.fontY + Print_Dinner.TableHeight + 3;
