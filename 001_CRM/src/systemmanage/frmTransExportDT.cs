@@ -271,7 +271,9 @@ namespace CRM.systemmanage
                 }
                 else
                 {
-                    Excel.Application application = new Excel.ApplicationClass();
+                    Excel.Application application = null;
+                    try { application = new Excel.ApplicationClass(); }
+                    catch (System.Runtime.InteropServices.COMException) { }
                     if (application == null)
                     {
                         base.Enabled = true;
