@@ -136,6 +136,14 @@ namespace CRM.Tests
                 Assert.Equal(95m, db.Dp.GetClientInfo(clientid).Money);
 
                 foreach (ListViewItem item in lv.Items)
+                    item.Selected = item.Text == "玻璃水";
+                Ui.Run(delegate { Ui.Call(sanhu, "lv_trans_DoubleClick"); }, f =>
+                {
+                    Assert.Equal(2, Ui.Get<ComboBox>(f, "cmbChargeType").Items.Count);
+                    return DialogResult.Cancel;
+                });
+
+                foreach (ListViewItem item in lv.Items)
                     item.Selected = item.Text == "打蜡";
                 Ui.Run(delegate { Ui.Call(sanhu, "lv_trans_DoubleClick"); }, f =>
                 {

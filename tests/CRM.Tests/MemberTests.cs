@@ -95,6 +95,13 @@ namespace CRM.Tests
                 Ui.Get<TextBox>(add, "txtCarNum").Text = "粤B99999";
                 Ui.Call(add, "btnAdd_Click");
                 Assert.Equal("会员卡号被占用，请重新填写！", Ui.Get<Label>(add, "txtTipInfo").Text);
+
+                Ui.Get<TextBox>(add, "txtMemberCardId").Text = "20002";
+                Ui.Get<TextBox>(add, "txtName").Text = "王五";
+                Ui.Get<CheckBox>(add, "chbBrithAwake").Checked = true;
+                Ui.Get<DateTimePicker>(add, "dtpBrithTime").Value = new DateTime(2000, 2, 29);
+                Ui.Run(delegate { Ui.Call(add, "btnAdd_Click"); });
+                Assert.Contains("添加会员成功！", Ui.Messages[0]);
                 add.Close();
             }
         }

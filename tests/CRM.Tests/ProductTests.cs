@@ -64,6 +64,11 @@ namespace CRM.Tests
                         Ui.Call(f, "btnDel_Click");
                         Ui.Get<ListView>(f, "listView").Items[0].Selected = true;
                         Ui.Call(f, "btnDel_Click");
+                        AddLine(f, "JY001", "3");
+                        AddLine(f, "JY001", "3");
+                        Ui.Call(f, "btnSave_Click");
+                        Assert.Contains("库存不足", Ui.Get<Label>(f, "txtTipInfo").Text);
+                        Ui.Get<ListView>(f, "listView").Items.Clear();
                         AddLine(f, "JY001", "2");
                         Ui.Call(f, "btnSave_Click");
                     }

@@ -27,6 +27,7 @@ namespace CRM.Tests
                 Ui.Get<TextBox>(backup, "txtFile").Text = target;
                 Ui.Run(delegate { Ui.Call(backup, "butbackup_Click"); });
                 Assert.Contains("备份成功！", Ui.Messages[0]);
+                Assert.True(Ui.Get<Button>(backup, "butbackup").Enabled);
                 Assert.Equal(File.ReadAllBytes(Path.Combine(db.Folder, "access_db.config")), File.ReadAllBytes(target));
                 setup.Close();
             }
