@@ -324,17 +324,11 @@ namespace CRM
             thMivovexNet.Abort();
         }
         private Thread thMivovexNet;
-        private delegate void AddToControl(Control c1, Control c2);
         private void Control_Add(Control c1, Control c2)
         {
             c1.Controls.Add(c2);
             c1.Dock = DockStyle.Fill;
             c1.BringToFront();
-        }
-        private void ThAddToControl(Control c1, Control c2)
-        {
-            AddToControl a = new AddToControl(Control_Add);
-            this.Invoke(a, new object[] { c1, c2 });
         }
         public void ShowMivovexNet()
         {
