@@ -305,63 +305,59 @@ namespace Dalreria.Data.Access
 		}
 		public void DeleteClient(int id)
 		{
-			try
+			DbParameter[] parms1 = { DbHelper.MakeInParam("@id", DbType.Boolean, 4, id) };
+			string sqlCheckGroup = "select id from crm_transaction where clientid=@id ";
+			using (IDataReader dataReader = DbHelper.ExecuteReader(CommandType.Text, sqlCheckGroup, parms1))
 			{
-				DbParameter[] parms1 = { DbHelper.MakeInParam("@id", DbType.Boolean, 4, id) };
-				string sqlCheckGroup = "select id from crm_transaction where clientid=@id ";
-				using (IDataReader dataReader = DbHelper.ExecuteReader(CommandType.Text, sqlCheckGroup, parms1))
+				while (dataReader.Read())
 				{
-					while (dataReader.Read())
-					{
-						int id_trans = Dalreria.Common.TypeParse.StrToInt(dataReader["id"], 0);
-                        Dalreria.Entity.TransactionInfo  _tran = DatabaseProvider.GetInstance().GetTransInfo(id_trans);
-                        int _parentid = _tran.ParentID;
-                        int _item = _tran.Item;
-                        int _numbercardid = _tran.NumberCardId;
-                        if (_numbercardid > 0 && _parentid == 5)//如果是储值卡购物，则只删除销售记录
-                        {
-                            DatabaseProvider.GetInstance().DeleteTrans(id_trans, false);
-                        }
-                        else
-                        { DatabaseProvider.GetInstance().DeleteTrans(id_trans, true); }
-                        if (_parentid == 0)
-                        {
-                            DatabaseProvider.GetInstance().KC_DeleteOutStock_transid(id_trans);
-                            DatabaseProvider.GetInstance().KC_RefreshProduct(_item);
-                        }
-					}
-				}
-
-				string sqlDelClient = "delete * from crm_client where id=@id ";
-				string sqlDelClientfields = "delete * from crm_clientfields where id=@id ";
-				string sqlDelFullmoney = "delete * from crm_fullmoney where clientid=@id ";
-				string sqlDelNumberCard = "delete * from crm_numbercard where clientid=@id ";
-				string sqlDelTransaction = "delete * from crm_transaction where clientid=@id ";
-
-				using (OleDbConnection conn = new OleDbConnection(DbHelper.ConnectionString))
-				{
-					conn.Open();
-					using (OleDbTransaction tran = conn.BeginTransaction())
-					{
-						try
-						{
-							DbHelper.ExecuteNonQuery(tran, CommandType.Text, sqlDelClient, parms1);
-							DbHelper.ExecuteNonQuery(tran, CommandType.Text, sqlDelClientfields, parms1);
-							DbHelper.ExecuteNonQuery(tran, CommandType.Text, sqlDelFullmoney, parms1);
-							DbHelper.ExecuteNonQuery(tran, CommandType.Text, sqlDelNumberCard, parms1);
-							DbHelper.ExecuteNonQuery(tran, CommandType.Text, sqlDelTransaction, parms1);
-							tran.Commit();
-						}
-						catch (Exception e)
-						{
-							tran.Rollback();
-							throw e;
-						}
-						finally { conn.Close(); }
-					}
+					int id_trans = Dalreria.Common.TypeParse.StrToInt(dataReader["id"], 0);
+                    Dalreria.Entity.TransactionInfo  _tran = DatabaseProvider.GetInstance().GetTransInfo(id_trans);
+                    int _parentid = _tran.ParentID;
+                    int _item = _tran.Item;
+                    int _numbercardid = _tran.NumberCardId;
+                    if (_numbercardid > 0 && _parentid == 5)//如果是储值卡购物，则只删除销售记录
+                    {
+                        DatabaseProvider.GetInstance().DeleteTrans(id_trans, false);
+                    }
+                    else
+                    { DatabaseProvider.GetInstance().DeleteTrans(id_trans, true); }
+                    if (_parentid == 0)
+                    {
+                        DatabaseProvider.GetInstance().KC_DeleteOutStock_transid(id_trans);
+                        DatabaseProvider.GetInstance().KC_RefreshProduct(_item);
+                    }
 				}
 			}
-			catch { throw; }
+
+			string sqlDelClient = "delete * from crm_client where id=@id ";
+			string sqlDelClientfields = "delete * from crm_clientfields where id=@id ";
+			string sqlDelFullmoney = "delete * from crm_fullmoney where clientid=@id ";
+			string sqlDelNumberCard = "delete * from crm_numbercard where clientid=@id ";
+			string sqlDelTransaction = "delete * from crm_transaction where clientid=@id ";
+
+			using (OleDbConnection conn = new OleDbConnection(DbHelper.ConnectionString))
+			{
+				conn.Open();
+				using (OleDbTransaction tran = conn.BeginTransaction())
+				{
+					try
+					{
+						DbHelper.ExecuteNonQuery(tran, CommandType.Text, sqlDelClient, parms1);
+						DbHelper.ExecuteNonQuery(tran, CommandType.Text, sqlDelClientfields, parms1);
+						DbHelper.ExecuteNonQuery(tran, CommandType.Text, sqlDelFullmoney, parms1);
+						DbHelper.ExecuteNonQuery(tran, CommandType.Text, sqlDelNumberCard, parms1);
+						DbHelper.ExecuteNonQuery(tran, CommandType.Text, sqlDelTransaction, parms1);
+						tran.Commit();
+					}
+					catch (Exception e)
+					{
+						tran.Rollback();
+						throw e;
+					}
+					finally { conn.Close(); }
+				}
+			}
 		}
 		public string GetNewVipcode()
 		{
