@@ -9,7 +9,7 @@ using Xunit;
 namespace CRM.Tests
 {
     /// <summary>
-    /// A fresh database made from 001_CRM/data/access_db.sql in a temp folder, as DataDirectory.
+    /// A fresh database made from CRM/data/access_db.sql in a temp folder, as DataDirectory.
     /// </summary>
     public class TestDb : IDisposable
     {
