@@ -372,11 +372,11 @@ namespace CRM.member
                 awakeinfo.Type = "生日提醒";
                 if (dtpBrithTime.Value.ToString("MM-dd").CompareTo(System.DateTime.Now.ToString("MM-dd")) >= 0)
                 {
-                    awakeinfo.AwakeTime = BirthdayInYear(System.DateTime.Now.Year);
+                    awakeinfo.AwakeTime = dtpBrithTime.Value.Date.AddYears(System.DateTime.Now.Year - dtpBrithTime.Value.Year);
                 }
                 else
                 {
-                    awakeinfo.AwakeTime = BirthdayInYear(System.DateTime.Now.AddYears(1).Year);
+                    awakeinfo.AwakeTime = dtpBrithTime.Value.Date.AddYears(System.DateTime.Now.AddYears(1).Year - dtpBrithTime.Value.Year);
                 }
                 awakeinfo.Content = "客户生日，记得发短信祝福！";
                 awakeinfo.Result = "未联系";
@@ -428,12 +428,6 @@ namespace CRM.member
                 }
             }
             return tag;
-        }
-        private DateTime BirthdayInYear(int year)
-        {
-            int month = dtpBrithTime.Value.Month;
-            int day = Math.Min(dtpBrithTime.Value.Day, DateTime.DaysInMonth(year, month));
-            return new DateTime(year, month, day);
         }
         /// <summary>
         /// 检测填写信息是否合法

@@ -45,8 +45,9 @@ namespace CRM.transaction
             cmbChargeType.Items.Clear();
             cmbChargeType.Items.Add("现金消费");
             cmbChargeType.Items.Add("刷卡消费");
+            TransactionInfo transInfo = DatabaseProvider.GetInstance().GetTransInfo(transactionid);
             //如果是散客，就不提供欠款（挂账）项
-            if (DatabaseProvider.GetInstance().GetTransInfo(transactionid).ClientID != DatabaseProvider.GetInstance().GetClientId("000000000"))
+            if (transInfo.ClientID != DatabaseProvider.GetInstance().GetClientId("000000000"))
             {
                 cmbChargeType.Items.Add("欠款(挂账)");
             }
@@ -62,7 +63,6 @@ namespace CRM.transaction
             Bind_Staff();
             txtnomoney.Enabled = false;
 
-            TransactionInfo transInfo = DatabaseProvider.GetInstance().GetTransInfo(transactionid);
             ClientInfo clientInfo = DatabaseProvider.GetInstance().GetClientInfo(transInfo.ClientID);
             vipcode = clientInfo.VipCode;  //会员ID
             clientid = clientInfo.ID;
