@@ -33,6 +33,15 @@ namespace Dalreria.Common
         }
 
         /// <summary>
+        /// 创建Excel对象, 未安装Excel时返回null
+        /// </summary>
+        public static Excel.Application NewApplication()
+        {
+            try { return new Excel.ApplicationClass(); }
+            catch (System.Runtime.InteropServices.COMException) { return null; }
+        }
+
+        /// <summary>
         /// 把行(string[], 第一行为标题)写成Excel文件
         /// </summary>
         public static void GenExcelFile(string fileName, ArrayList rows)

@@ -495,9 +495,7 @@ namespace CRM.member
             int rowIndex = 1;
             #region 导出
             //建立Excel对象
-            Excel.Application m_xlApp = null;
-            try { m_xlApp = new Excel.ApplicationClass(); }
-            catch (System.Runtime.InteropServices.COMException) { }
+            Excel.Application m_xlApp = ExcelUtil.NewApplication();
             if (m_xlApp == null)
             {
                 MessageBox2.ShowDialog(MessageBox2.ShowType.Error, "无法创建Excel对象，可能您的计算机未安装Excel ！");

@@ -502,9 +502,7 @@ namespace CRM.product
         private void ExportProductDoc(string filepath)
         {
             int x = 1;
-            Excel.Application excel = null;
-            try { excel = new Excel.ApplicationClass(); }
-            catch (System.Runtime.InteropServices.COMException) { }
+            Excel.Application excel = ExcelUtil.NewApplication();
             if (excel == null)
             {
                 MessageBox2.ShowDialog(MessageBox2.ShowType.Error, "无法创建Excel对象，可能您的计算机未安装Excel ！");

@@ -381,9 +381,7 @@ namespace CRM.product
         private void ExportProductDoc(string filepath)
         {
             int intRow = 1;
-            Excel.Application excelApp = null;
-            try { excelApp = new Excel.ApplicationClass(); }
-            catch (System.Runtime.InteropServices.COMException) { }
+            Excel.Application excelApp = ExcelUtil.NewApplication();
             if (excelApp == null)
             {
                 UI.MessageBox2.ShowDialog(CRM.UI.MessageBox2.ShowType.Error, "无法创建Excel对象，可能您的计算机未安装Excel ！");

@@ -271,9 +271,7 @@ namespace CRM.systemmanage
                 }
                 else
                 {
-                    Excel.Application application = null;
-                    try { application = new Excel.ApplicationClass(); }
-                    catch (System.Runtime.InteropServices.COMException) { }
+                    Excel.Application application = ExcelUtil.NewApplication();
                     if (application == null)
                     {
                         base.Enabled = true;
