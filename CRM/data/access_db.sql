@@ -346,7 +346,11 @@ CREATE TABLE [crm_productcheck] (
   [productid] VARCHAR(20) COLLATE NOCASE,
   [preamount] INT DEFAULT 0,
   [afteramount] INT DEFAULT 0,
-  [inprice] MONEY DEFAULT 0
+  [inprice] MONEY DEFAULT 0,
+  [store1] INT DEFAULT 0,
+  [store2] INT DEFAULT 0,
+  [store3] INT DEFAULT 0,
+  [store4] INT DEFAULT 0
 );
 CREATE TABLE [crm_productinout] (
   [inoutid] VARCHAR(20) COLLATE NOCASE,

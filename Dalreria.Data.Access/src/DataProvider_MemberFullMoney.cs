@@ -135,13 +135,13 @@ namespace Dalreria.Data.Access
 			return Utils.StrToInt(DbHelper.ExecuteScalar(CommandType.Text, selectsql, parms), 0);
         }
 
-        public int GetMemberValue(int id)
+        public decimal GetMemberValue(int id)
         {
             DbParameter[] parms ={
                                      DbHelper.MakeInParam("@id",DbType.Boolean,4,id) 
             };
             string selectsql = string.Format("select [value] from [{0}member] where [id]=@id", BaseConfigs.GetTablePrefix);
-			return Utils.StrToInt(DbHelper.ExecuteScalar(CommandType.Text, selectsql,parms),0);
+			return Utils.StrToDecimal(DbHelper.ExecuteScalar(CommandType.Text, selectsql,parms),0);
         }
 
         #region 会员统计

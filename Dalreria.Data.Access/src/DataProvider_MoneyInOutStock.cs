@@ -697,7 +697,7 @@ namespace Dalreria.Data.Access
         /// <param name="startdate">开始时间</param>
         /// <param name="enddate">截至日期</param>
         /// <returns>总出库价格</returns>
-        public int KC_GetOutStockSumPrice(int product, string startdate, string enddate)
+        public decimal KC_GetOutStockSumPrice(int product, string startdate, string enddate)
         {
             DbParameter[] parms ={ DbHelper.MakeInParam("@startdate",DbType.Decimal,8,Convert.ToDateTime(startdate)),
                                          DbHelper.MakeInParam("@enddate",DbType.Decimal,8,Convert.ToDateTime(enddate))
@@ -706,7 +706,7 @@ namespace Dalreria.Data.Access
             if (product>0) {sqlstr+=" and product="+product;}
             sqlstr += " and createdate>=@startdate and createdate<@enddate ";
 
-            return Utils.StrToInt(DbHelper.ExecuteScalarToStr(CommandType.Text, sqlstr, parms), 0);
+            return Utils.StrToDecimal(DbHelper.ExecuteScalarToStr(CommandType.Text, sqlstr, parms), 0);
 
         }
         #endregion

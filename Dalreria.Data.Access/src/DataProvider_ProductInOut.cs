@@ -114,7 +114,7 @@ namespace Dalreria.Data.Access
                     foreach (ProductCheckInfo item in checkinfo)
                     {
                         string sql2 = string.Format(
-                            "insert into [{0}productcheck] ([proinoutid],[productid],[preamount],[afteramount],[inprice]) values (@proinoutid,@productid,@preamount,@afteramount,@inprice) ",
+                            "insert into [{0}productcheck] ([proinoutid],[productid],[preamount],[afteramount],[inprice],[store1],[store2],[store3],[store4]) select @proinoutid,@productid,@preamount,@afteramount,@inprice,[store1],[store2],[store3],[store4] from [{0}product] where [productid]=@productid ",
                             BaseConfigs.GetTablePrefix
                         );
 
@@ -315,7 +315,7 @@ namespace Dalreria.Data.Access
         public void DeleteProductCheckInfo(string inoutid)
         {
             string sql = string.Format(
-                    "update [{0}product] p inner join [{0}productcheck] pc on p.[productid]=pc.[productid] set p.[store]=pc.[preamount] where pc.[proinoutid]=@proinoutid ",
+                    "update [{0}product] p inner join [{0}productcheck] pc on p.[productid]=pc.[productid] set p.[store]=pc.[preamount],p.[store1]=pc.[store1],p.[store2]=pc.[store2],p.[store3]=pc.[store3],p.[store4]=pc.[store4] where pc.[proinoutid]=@proinoutid ",
                     BaseConfigs.GetTablePrefix
                 );
 

@@ -287,7 +287,7 @@ namespace Dalreria.Data
         /// </summary>
         /// <param name="id">会员ID</param>
         /// <returns>会员累计储值</returns>
-        int GetMemberValue(int id);
+        decimal GetMemberValue(int id);
 
         /// <summary>
         /// 会员总数     会员卡状态 不管正常挂失  状态isdel为0（未销卡）
@@ -2146,7 +2146,7 @@ namespace Dalreria.Data
         IDataReader KC_GetOutStockReport(int product, string startdate, string enddate,string oby);
         int KC_GetOutStockSumCount(int product, string startdate, string enddate);
         bool KC_IsExistOutStock(int product);
-        int KC_GetOutStockSumPrice(int product, string startdate, string enddate);
+        decimal KC_GetOutStockSumPrice(int product, string startdate, string enddate);
         decimal KC_GetOutStockSumProfit(int product, string startdate, string enddate);
         IDataReader KC_GetOutStockDr();
         IDataReader KC_GetOutStockDrTemp();

@@ -162,6 +162,8 @@ namespace CRM.Tests
                 Assert.Equal(0m, db.Dp.GetClientInfo(clientid).Money);
                 Assert.Equal("1", db.Dp.KC_GetProductFields("sumcount", kcid));
                 Assert.Empty(lv.Items);
+                db.Dp.KC_CreateOutStock(new KCOutStockInfo { Product = kcid, OutCount = 2, OutPrice = 7.25m, Remark = "", CreateDate = DateTime.Now });
+                Assert.Equal(14.5m, db.Dp.KC_GetOutStockSumPrice(0, DateTime.Today.ToString(), DateTime.Today.AddDays(1).ToString()));
                 sanhu.Close();
             }
         }

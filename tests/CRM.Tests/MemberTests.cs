@@ -181,7 +181,9 @@ namespace CRM.Tests
 
                 MemberInfo m = db.Dp.GetMemberInfo("50001");
                 m.OwedMoney = 80;
+                m.Value = 1100.5m;
                 db.Dp.UpdateMember(m);
+                Assert.Equal(1100.5m, db.Dp.GetMemberValue(mid));
                 CRM.client.frmRepayment repay = new CRM.client.frmRepayment();
                 repay.clientid = mid;
                 repay.Show();

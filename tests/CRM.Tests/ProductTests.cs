@@ -130,6 +130,17 @@ namespace CRM.Tests
                 Ui.Call(check, "btnCheck_Click");
                 Assert.Equal(7, db.Dp.GetProductInfo("JY002").Store);
                 Assert.Equal(6, db.Dp.GetProductInfo("JY002").Store1);
+
+                docs = new frmProductDoc();
+                docs.Show();
+                Ui.Get<ComboBox>(docs, "cmbType").SelectedIndex = 2;
+                Ui.Call(docs, "btnSearch_Click");
+                lv = Ui.Get<ListView>(docs, "lvDoc");
+                lv.Items[0].Selected = true;
+                Ui.Run(delegate { Ui.Call(docs, "btnDel_Click"); });
+                Assert.Equal(0, db.Dp.GetProductInfo("JY002").Store);
+                Assert.Equal(0, db.Dp.GetProductInfo("JY002").Store1);
+                docs.Close();
             }
         }
 

@@ -29,7 +29,9 @@ namespace CRM.Tests
             using (TestDb db = new TestDb())
             {
                 Sale(db.Dp, "12001", 50);
-                Sale(db.Dp, "12002", 300);
+                int big = Sale(db.Dp, "12002", 300);
+                DbHelper.ExecuteNonQuery(System.Data.CommandType.Text, "update crm_clientfields set clientgroup=2 where id=" + big);
+                DbHelper.ExecuteNonQuery(System.Data.CommandType.Text, "insert into crm_basedata ([parentid],[value],[text],[isdel]) values (3,2,'大客户',1)");
                 frmreporting report = new frmreporting();
                 report.Show();
                 Ui.Get<TabControl>(report, "tabControl1").SelectedIndex = 1;
@@ -37,6 +39,7 @@ namespace CRM.Tests
                 Assert.Equal("2", Ui.Get<Label>(report, "lbl_lm_transcount").Text);
                 Assert.Equal(350m, decimal.Parse(Ui.Get<Label>(report, "lbl_lm_money").Text));
                 Assert.Equal("12002", Ui.Get<ListView>(report, "lv_lm_client").Items[0].Text);
+                Assert.Equal("大客户", Ui.Get<ListView>(report, "lv_lm_group").Items[0].Text);
 
                 Ui.Get<TabControl>(report, "tabControl1").SelectedIndex = 4;
                 Ui.Call(report, "tabControl1_SelectedIndexChanged");

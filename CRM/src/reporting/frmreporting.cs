@@ -239,7 +239,7 @@ namespace CRM.reporting
                 string itemname = "无群组客户";
                 if (int.Parse(reader["clientgroup"].ToString()) > 0)
                 {
-                    itemname = DatabaseProvider.GetInstance().GetBaseDataText(1, int.Parse(reader["clientgroup"].ToString()));
+                    itemname = DatabaseProvider.GetInstance().GetBaseDataText(3, int.Parse(reader["clientgroup"].ToString()));
                 }
                 item.SubItems[0].Text = itemname;
                 item.SubItems.Add("￥" + Convert.ToDecimal(reader["summoney"].ToString()).ToString("0.00"));
